@@ -1,0 +1,26 @@
+/*
+ * Connects the file export dialog to AimFrameWindowCreator by overriding its content factory to
+ * return a new AimFileExportDialog on every call and by naming the instance type.
+ */
+using System.Windows;
+using System.Windows.Controls;
+using IxbeRia.AIM;
+using UIS = IxbeRia.Applications.Studio;
+using IxbeRia.Workflow;
+using IxbeRia.Controls.DataTemplateSelectors;
+
+namespace IxbeRia.AIM
+{
+    public class AimFileExportWindowCreator : AimFrameWindowCreator
+    {
+        protected override AimFrameWindowContent CreateContent()
+        {
+            return new AimFileExportDialog();
+        }
+
+        protected override string InstanceTypeName()
+        {
+            return "FileExportDialog";
+        }
+    }
+}

@@ -1,0 +1,13 @@
+/*
+ * FRET viewer block whose constructor only builds the interface declared in its markup.
+ */
+namespace IxbeRia.AIM.Viewer
+{
+    public partial class AimImageViewerBlockFret
+    {
+        public AimImageViewerBlockFret()
+        {
+            InitializeComponent();
+        }
+    }
+}

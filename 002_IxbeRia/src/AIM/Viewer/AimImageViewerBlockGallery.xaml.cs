@@ -1,0 +1,13 @@
+/*
+ * Gallery viewer block whose constructor only builds the interface declared in its markup.
+ */
+namespace IxbeRia.AIM.Viewer
+{
+    public partial class AimImageViewerBlockGallery
+    {
+        public AimImageViewerBlockGallery()
+        {
+            InitializeComponent();
+        }
+    }
+}

@@ -1,0 +1,13 @@
+/*
+ * Topography viewer block whose constructor only builds the interface declared in its markup.
+ */
+namespace IxbeRia.AIM.Viewer
+{
+    public partial class AimImageViewerBlockTopography
+    {
+        public AimImageViewerBlockTopography()
+        {
+            InitializeComponent();
+        }
+    }
+}

@@ -1,0 +1,11 @@
+using System.Collections.ObjectModel;
+
+namespace IxbeRia.Controls
+{
+    /// <summary>
+    /// ListItem for Channel Tree
+    /// </summary>
+    public class ChannelTree : ObservableCollection<ChannelItem>
+    {
+    }
+}

@@ -1,0 +1,16 @@
+/*
+ * Icon content control whose constructor only loads its empty XAML markup.
+ */
+namespace IxbeRia.Resources.Icons
+{
+    using System.Windows;
+    using System.Windows.Controls;
+
+    public partial class ModulesVIS : ContentControl
+    {
+        public ModulesVIS()
+        {
+            this.InitializeComponent();
+        }
+    }
+}

@@ -1,0 +1,28 @@
+/*
+ * Panel that loads its companion markup, where the root element is named thisControl so that
+ * bindings inside the markup can address it by name.
+ */
+using System.Windows;
+using System.Windows.Controls;
+
+using Zenlelio.PALM;
+using Zenlelio.PALM.MainHost;
+using IxbeRia.CM;
+using IxbeRia.Controls;
+using IxbeRia.App;
+using IxbeRia.QCL;
+using IxbeRia.QCL.MTB;
+
+namespace IxbeRia.Resources.Icons
+{
+	/// <summary>
+	/// Interaction logic for OverlayCross.xaml
+	/// </summary>
+	public partial class OverlayCross : UserControl
+	{
+		public OverlayCross()
+		{
+			InitializeComponent();
+		}
+	}
+}

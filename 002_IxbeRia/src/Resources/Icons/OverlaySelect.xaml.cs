@@ -1,0 +1,23 @@
+/*
+ * Code-behind for an icon control; the constructor only builds the markup-defined visuals, and the
+ * class adds no properties or handlers.
+ */
+#pragma warning
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Media.Effects;
+
+namespace IxbeRia.Resources.Icons
+{
+    /// <summary>
+    /// Interaction logic for OverlaySelect.xaml
+    /// </summary>
+
+    public partial class OverlaySelect : UserControl
+    {
+        public OverlaySelect()
+        {
+            this.InitializeComponent();
+        }
+    }
+}

@@ -1,0 +1,16 @@
+/*
+ * Icon user control whose constructor only loads its empty XAML markup.
+ */
+namespace IxbeRia.Resources.Icons
+{
+    using System.Windows;
+    using System.Windows.Controls;
+
+    public partial class StatusbarCheck : UserControl
+    {
+        public StatusbarCheck()
+        {
+            this.InitializeComponent();
+        }
+    }
+}

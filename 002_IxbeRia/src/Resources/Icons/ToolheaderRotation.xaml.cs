@@ -1,0 +1,29 @@
+/*
+ * Panel with no content of its own whose constructor only builds its element tree from the
+ * companion markup, which declares nothing inside it.
+ */
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Controls.Primitives;
+
+using Zenlelio.PALM;
+using Zenlelio.PALM.MainHost;
+using IxbeRia.CM;
+using IxbeRia.Controls;
+using IxbeRia.App;
+using IxbeRia.QCL;
+
+
+namespace IxbeRia.Resources.Icons
+{
+	/// <summary>
+	/// Interaction logic for ToolheaderRotation.xaml
+	/// </summary>
+	public partial class ToolheaderRotation : UserControl
+	{
+		public ToolheaderRotation()
+		{
+			InitializeComponent();
+		}
+	}
+}
