@@ -193,6 +193,13 @@ namespace ZenLightEditionImageViewer.Interop
         void GetScrollbarProperties([In] enumAimImageViewerScrollBar ScrollBar, out int Minimum, out int lMaximum, out int PageSize, out int Position);
         [DispId(14)]
         void SetScrollbarPosition([In] enumAimImageViewerScrollBar ScrollBar, [In] int Position);
+        // DispIds chosen here; the type library's values are not in this tree.
+        [DispId(6)]
+        int ExternalScrollbarSize { set; }
+        [DispId(7)]
+        int ExternalDisplayWidth { set; }
+        [DispId(8)]
+        int ExternalDisplayHeight { set; }
     }
 
     [ComImport, SuppressUnmanagedCodeSecurity, TypeLibType(0x1040), Guid("47D17BAD-752C-40B7-8F8D-CFB6634089E0")]
@@ -234,6 +241,11 @@ namespace ZenLightEditionImageViewer.Interop
         [DispId(0x23)]
         [return: MarshalAs(UnmanagedType.IUnknown)]
         object GetVectorOverlay([In] int Index);
+        // DispIds chosen here; the type library's values are not in this tree.
+        [DispId(1), ComAliasName("stdole.OLE_COLOR")]
+        uint BackgroundColor { set; }
+        [DispId(2), ComAliasName("stdole.OLE_COLOR")]
+        uint TextColor { set; }
     }
 
     [ComImport, TypeLibType(0x1040), SuppressUnmanagedCodeSecurity, Guid("585F04F1-1870-4996-920E-8D19DE8775EE")]

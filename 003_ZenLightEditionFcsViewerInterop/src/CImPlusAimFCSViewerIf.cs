@@ -80,6 +80,23 @@ namespace ZenLightEditionFcsViewer.Interop
         public virtual extern void Move([In] int Left, [In] int Top, [In] int Width, [In] int Height);
         [MethodImpl(MethodImplOptions.InternalCall), DispId(13)]
         public virtual extern void Show([In] bool Show);
+
+        // DispId chosen here; the type library's value is not in this tree.
+        [DispId(14), ComAliasName("stdole.OLE_COLOR")]
+        public virtual extern uint BackgroundColor { [MethodImpl(MethodImplOptions.InternalCall)] set; }
+
+        [method: MethodImpl(MethodImplOptions.InternalCall)]
+        public virtual extern event _IAimFcsDisplayFitParametersEvents_FitStartedEventHandler FitStarted;
+        [method: MethodImpl(MethodImplOptions.InternalCall)]
+        public virtual extern event _IAimFcsDisplayFitParametersEvents_WriteToMethodEventHandler WriteToMethod;
+        [method: MethodImpl(MethodImplOptions.InternalCall)]
+        public virtual extern event _IAimFcsDisplayFitParametersEvents_ShowLimitsChangedEventHandler ShowLimitsChanged;
+        [method: MethodImpl(MethodImplOptions.InternalCall)]
+        public virtual extern event _IAimFcsDisplayFitParametersEvents_ButtonStateChangedEventHandler ButtonStateChanged;
+        [method: MethodImpl(MethodImplOptions.InternalCall)]
+        public virtual extern event _IAimFcsDisplayFitParametersEvents_ModelListChangedEventHandler ModelListChanged;
+        [method: MethodImpl(MethodImplOptions.InternalCall)]
+        public virtual extern event _IAimFcsDisplayFitParametersEvents_SelectedModelChangedEventHandler SelectedModelChanged;
     }
 
     /// <summary>
@@ -127,6 +144,12 @@ namespace ZenLightEditionFcsViewer.Interop
         public virtual extern void TextToFile();
         [MethodImpl(MethodImplOptions.InternalCall), DispId(14)]
         public virtual extern void TextToClipboard();
+
+        // DispIds chosen here; the type library's values are not in this tree.
+        [DispId(17), ComAliasName("stdole.OLE_COLOR")]
+        public virtual extern uint BackgroundColor { [MethodImpl(MethodImplOptions.InternalCall)] set; }
+        [DispId(18), ComAliasName("stdole.OLE_COLOR")]
+        public virtual extern uint ScaleAxisColor { [MethodImpl(MethodImplOptions.InternalCall)] set; }
     }
 
     /// <summary>
@@ -227,6 +250,12 @@ namespace ZenLightEditionFcsViewer.Interop
         public virtual extern void Move([In] int Left, [In] int Top, [In] int Width, [In] int Height);
         [MethodImpl(MethodImplOptions.InternalCall), DispId(13)]
         public virtual extern void Show([In] bool Show);
+
+        // DispIds chosen here; the type library's values are not in this tree.
+        [DispId(17), ComAliasName("stdole.OLE_COLOR")]
+        public virtual extern uint BackgroundColor { [MethodImpl(MethodImplOptions.InternalCall)] set; }
+        [DispId(18), ComAliasName("stdole.OLE_COLOR")]
+        public virtual extern uint ScaleAxisColor { [MethodImpl(MethodImplOptions.InternalCall)] set; }
     }
 
     /// <summary>
@@ -301,6 +330,21 @@ namespace ZenLightEditionFcsViewer.Interop
         public virtual extern void Move([In] int Left, [In] int Top, [In] int Width, [In] int Height);
         [MethodImpl(MethodImplOptions.InternalCall), DispId(13)]
         public virtual extern void Show([In] bool Show);
+
+        // DispIds chosen here; the type library's values are not in this tree.
+        [DispId(18), ComAliasName("stdole.OLE_COLOR")]
+        public virtual extern uint BackgroundColor { [MethodImpl(MethodImplOptions.InternalCall)] set; }
+        [DispId(19), ComAliasName("stdole.OLE_COLOR")]
+        public virtual extern uint TextColor { [MethodImpl(MethodImplOptions.InternalCall)] set; }
+        [DispId(20)]
+        public virtual extern int ExternalScrollbarSize { [MethodImpl(MethodImplOptions.InternalCall)] set; }
+        [DispId(21)]
+        public virtual extern int ExternalDisplayWidth { [MethodImpl(MethodImplOptions.InternalCall)] set; }
+        [DispId(22)]
+        public virtual extern int ExternalDisplayHeight { [MethodImpl(MethodImplOptions.InternalCall)] set; }
+
+        [method: MethodImpl(MethodImplOptions.InternalCall)]
+        public virtual extern event _IAimFcsDisplayTableEvents_ChangedEventHandler Changed;
     }
 
     /// <summary>
@@ -351,6 +395,11 @@ namespace ZenLightEditionFcsViewer.Interop
         void TextToFile();
         [MethodImpl(MethodImplOptions.InternalCall), DispId(0x10)]
         void DrawToDevice([In] long Destination, [In] int Left, [In] int Top, [In] int Width, [In] int Height, [In] double TextFactor, [In] double LineFactor, [In] double MarkerTextFactor, [In] bool Fill);
+        // DispIds chosen here; the type library's values are not in this tree.
+        [DispId(17), ComAliasName("stdole.OLE_COLOR")]
+        uint BackgroundColor { [MethodImpl(MethodImplOptions.InternalCall)] set; }
+        [DispId(18), ComAliasName("stdole.OLE_COLOR")]
+        uint ScaleAxisColor { [MethodImpl(MethodImplOptions.InternalCall)] set; }
     }
 
     /// <summary>
@@ -373,6 +422,11 @@ namespace ZenLightEditionFcsViewer.Interop
         void TextToFile();
         [MethodImpl(MethodImplOptions.InternalCall), DispId(0x10)]
         void DrawToDevice([In] long Destination, [In] int Left, [In] int Top, [In] int Width, [In] int Height, [In] double TextFactor, [In] double LineFactor, [In] double MarkerTextFactor, [In] bool Fill);
+        // DispIds chosen here; the type library's values are not in this tree.
+        [DispId(17), ComAliasName("stdole.OLE_COLOR")]
+        uint BackgroundColor { [MethodImpl(MethodImplOptions.InternalCall)] set; }
+        [DispId(18), ComAliasName("stdole.OLE_COLOR")]
+        uint ScaleAxisColor { [MethodImpl(MethodImplOptions.InternalCall)] set; }
     }
 
     /// <summary>

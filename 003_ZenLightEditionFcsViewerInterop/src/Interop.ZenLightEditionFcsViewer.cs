@@ -37,6 +37,17 @@ namespace ZenLightEditionFcsViewer.Interop{
         /// <summary>DrawToDevice</summary>
         [DispId(16)]
         void DrawToDevice([In()] long Destination, [In()] int Left, [In()] int Top, [In()] int Width, [In()] int Height, [In()] double TextFactor, [In()] double LineFactor, [In()] double MarkerTextFactor, [In()] bool Fill);
+        
+        // DispIds chosen here; the type library's values are not in this tree.
+        /// <summary>BackgroundColor</summary>
+        [DispId(17)]
+        [ComAliasName("stdole.OLE_COLOR")]
+        uint BackgroundColor { set; }
+        
+        /// <summary>ScaleAxisColor</summary>
+        [DispId(18)]
+        [ComAliasName("stdole.OLE_COLOR")]
+        uint ScaleAxisColor { set; }
     }
     
     /// <summary>Dispatch interface for AimFcsDisplayFitDiagram Class</summary>
@@ -73,6 +84,17 @@ namespace ZenLightEditionFcsViewer.Interop{
         /// <summary>DrawToDevice</summary>
         [DispId(16)]
         void DrawToDevice([In()] long Destination, [In()] int Left, [In()] int Top, [In()] int Width, [In()] int Height, [In()] double TextFactor, [In()] double LineFactor, [In()] double MarkerTextFactor, [In()] bool Fill);
+        
+        // DispIds chosen here; the type library's values are not in this tree.
+        /// <summary>BackgroundColor</summary>
+        [DispId(17)]
+        [ComAliasName("stdole.OLE_COLOR")]
+        uint BackgroundColor { set; }
+        
+        /// <summary>ScaleAxisColor</summary>
+        [DispId(18)]
+        [ComAliasName("stdole.OLE_COLOR")]
+        uint ScaleAxisColor { set; }
     }
     
     /// <summary>Dispatch interface for AimFcsDisplayFitParameters Class</summary>
@@ -146,6 +168,12 @@ namespace ZenLightEditionFcsViewer.Interop{
         /// <summary>IsWriteToMethodButtonEnabled</summary>
         [DispId(27)]
         void IsWriteToMethodButtonEnabled(ref bool pbValue);
+        
+        // DispId chosen here; the type library's value is not in this tree.
+        /// <summary>BackgroundColor</summary>
+        [DispId(14)]
+        [ComAliasName("stdole.OLE_COLOR")]
+        uint BackgroundColor { set; }
     }
     
     /// <summary>Dispatch interface for AimFcsDisplayPhotonCountHistogram Class</summary>
@@ -182,6 +210,17 @@ namespace ZenLightEditionFcsViewer.Interop{
         /// <summary>DrawToDevice</summary>
         [DispId(16)]
         void DrawToDevice([In()] long Destination, [In()] int Left, [In()] int Top, [In()] int Width, [In()] int Height, [In()] double TextFactor, [In()] double LineFactor, [In()] double MarkerTextFactor, [In()] bool Fill);
+        
+        // DispIds chosen here; the type library's values are not in this tree.
+        /// <summary>BackgroundColor</summary>
+        [DispId(17)]
+        [ComAliasName("stdole.OLE_COLOR")]
+        uint BackgroundColor { set; }
+        
+        /// <summary>ScaleAxisColor</summary>
+        [DispId(18)]
+        [ComAliasName("stdole.OLE_COLOR")]
+        uint ScaleAxisColor { set; }
     }
     
     /// <summary>Dispatch interface for AimFcsDisplayPinholeAdjustmentDialog Class</summary>
@@ -319,6 +358,17 @@ namespace ZenLightEditionFcsViewer.Interop{
         /// <summary>DrawToDevice</summary>
         [DispId(16)]
         void DrawToDevice([In()] long Destination, [In()] int Left, [In()] int Top, [In()] int Width, [In()] int Height, [In()] double TextFactor, [In()] double LineFactor, [In()] double MarkerTextFactor, [In()] bool Fill);
+        
+        // DispIds chosen here; the type library's values are not in this tree.
+        /// <summary>BackgroundColor</summary>
+        [DispId(17)]
+        [ComAliasName("stdole.OLE_COLOR")]
+        uint BackgroundColor { set; }
+        
+        /// <summary>ScaleAxisColor</summary>
+        [DispId(18)]
+        [ComAliasName("stdole.OLE_COLOR")]
+        uint ScaleAxisColor { set; }
     }
     
     /// <summary>Dispatch interface for AimFcsDisplayReCorrelateDialog Class</summary>
@@ -402,6 +452,29 @@ namespace ZenLightEditionFcsViewer.Interop{
         /// <summary>SetScrollbarPosition</summary>
         [DispId(24)]
         void SetScrollbarPosition([In()] enumAimFcsDisplayScrollBar ScrollBar, [In()] int Position);
+        
+        // DispIds chosen here; the type library's values are not in this tree.
+        /// <summary>BackgroundColor</summary>
+        [DispId(18)]
+        [ComAliasName("stdole.OLE_COLOR")]
+        uint BackgroundColor { set; }
+        
+        /// <summary>TextColor</summary>
+        [DispId(19)]
+        [ComAliasName("stdole.OLE_COLOR")]
+        uint TextColor { set; }
+        
+        /// <summary>ExternalScrollbarSize</summary>
+        [DispId(20)]
+        int ExternalScrollbarSize { set; }
+        
+        /// <summary>ExternalDisplayWidth</summary>
+        [DispId(21)]
+        int ExternalDisplayWidth { set; }
+        
+        /// <summary>ExternalDisplayHeight</summary>
+        [DispId(22)]
+        int ExternalDisplayHeight { set; }
     }
     
     /// <summary>Event interface ZenLightEditionFcsViewer.AimFcsDisplayFitParameters</summary>

@@ -16,8 +16,6 @@ using System.Windows.Input;
 using System.Windows.Media;
 
 using IxbeRia.Core;
-using IxbeRia.AIM.Automation;
-using IxbeRia.Platform;
 using IxbeRia.Utilities;
 using Microsoft.Windows.Themes;
 

@@ -14,11 +14,6 @@ using IxbeRia.Win32;
 
 namespace IxbeRia.Util
 {
-    public interface IAppActivation
-    {
-        void Activate();
-    }
-
     public class AppActivation : MarshalByRefObject, IAppActivation
     {
         #region members --------------------------------------------------------- 
@@ -38,7 +33,7 @@ namespace IxbeRia.Util
         public const UInt32 FLASHW_ALL = 0x00000003;
 
         [DllImport("user32.dll", CharSet = CharSet.Auto)]
-        private static extern Int16 FlashWindowEx(ref FLASHWINFO pwfi);
+        internal static extern Int16 FlashWindowEx(ref FLASHWINFO pwfi);
 
         private Window applicationWindow;
 
@@ -194,13 +189,13 @@ namespace IxbeRia.Util
                         {
                             API.ShowWindow(_hWnd, 9); //restore
                         }
-                        API.FLASHWINFO info = new API.FLASHWINFO();
+                        AppActivation.FLASHWINFO info = new AppActivation.FLASHWINFO();
                         info.cbSize = (uint)Marshal.SizeOf(info);
                         info.hwnd = _hWnd;
-                        info.dwFlags = API.FLASHW_ALL;  
+                        info.dwFlags = AppActivation.FLASHW_ALL;  
                         info.uCount = 2;
                         info.dwTimeout = 0;
-                        API.FlashWindowEx(ref info);
+                        AppActivation.FlashWindowEx(ref info);
                     }
                     else
                     {
