@@ -7,9 +7,6 @@ using System.Windows.Controls;
 using System.Windows.Media;
 using System.Windows.Threading;
 using System.Windows.Automation;
-using IxbeRia.Imaging;
-using IxbeRia.ZenLightEdition;
-using IxbeRia.Display;
 
 namespace IxbeRia.Controls
 {

@@ -6,9 +6,6 @@ using System.Windows;
 
 using IxbeRia.App;
 using IxbeRia.Core;
-using IxbeRia.Diagnostics;
-using IxbeRia.Imaging;
-using IxbeRia.Shared;
 
 namespace IxbeRia.Controls
 {

@@ -5,7 +5,6 @@
 using System.Windows;
 using System.Windows.Controls;
 
-using ObbevikColors=IxbeRia.Resources.Colors.ObbevikColors;
 
 namespace IxbeRia.Controls
 {                  

@@ -63,7 +63,7 @@ namespace IxbeRia.Controls
             if (control == null)
                 return;
             // Non hides the image in row 1; Small shows a 30-high image beside the top-aligned
-            // buttons in row 1; Normal moves a 60-high image spanning two columns and the buttons
+            // buttons in row 1; Large moves a 60-high image spanning two columns and the buttons
             // to row 0, pulling the close button 18 left over the image.
             if (control.ThumbnailPreviewMode == ThumbnailPreviewMode.Non)
             {
@@ -86,7 +86,7 @@ namespace IxbeRia.Controls
                 control.buttonGrid.VerticalAlignment = VerticalAlignment.Top;
                 control.closeButton.Margin = new Thickness(3, 0, 0, 0);
             }
-            else if (control.ThumbnailPreviewMode == ThumbnailPreviewMode.Normal)
+            else if (control.ThumbnailPreviewMode == ThumbnailPreviewMode.Large)
             {
                 control.thumbnailImage.Visibility = Visibility.Visible;
                 control.thumbnailImage.Margin = new Thickness(-3, 0, 0, 0);

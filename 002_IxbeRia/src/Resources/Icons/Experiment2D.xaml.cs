@@ -2,7 +2,7 @@
  * Code-behind for an icon control whose constructor only builds the markup-defined visuals; the
  * class adds nothing else.
  */
-#pragma warning
+#pragma warning restore
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media.Effects;

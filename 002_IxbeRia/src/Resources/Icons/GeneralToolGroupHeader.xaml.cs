@@ -4,7 +4,6 @@
  */
 using System.Windows;
 using System.Windows.Controls;
-using IxbeRia.AIM.GUI;
 
 namespace IxbeRia.Resources.Icons
 {

@@ -2,7 +2,7 @@
  * Code-behind for an icon control; the constructor only builds the visuals declared in markup, and
  * no other logic exists here.
  */
-#pragma warning
+#pragma warning restore
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media.Effects;

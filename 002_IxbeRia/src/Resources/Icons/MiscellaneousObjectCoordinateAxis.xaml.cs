@@ -2,7 +2,7 @@
  * Icon code-behind deriving from ContentControl rather than UserControl; construction only loads
  * the visuals declared in markup, and the class adds no state.
  */
-#pragma warning
+#pragma warning restore
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media.Effects;

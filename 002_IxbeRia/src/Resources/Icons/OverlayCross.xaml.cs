@@ -5,13 +5,8 @@
 using System.Windows;
 using System.Windows.Controls;
 
-using Zenlelio.PALM;
-using Zenlelio.PALM.MainHost;
-using IxbeRia.CM;
 using IxbeRia.Controls;
 using IxbeRia.App;
-using IxbeRia.QCL;
-using IxbeRia.QCL.MTB;
 
 namespace IxbeRia.Resources.Icons
 {

@@ -2,7 +2,7 @@
  * Code-behind for an icon control with no behavior of its own; the constructor only loads the
  * visual content declared in markup.
  */
-#pragma warning
+#pragma warning restore
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media.Effects;

@@ -2,7 +2,7 @@
  * Code-behind for an icon control; the constructor only builds the markup-defined visuals, and the
  * class adds no properties or handlers.
  */
-#pragma warning
+#pragma warning restore
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media.Effects;

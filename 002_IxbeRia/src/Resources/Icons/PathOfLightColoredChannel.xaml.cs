@@ -2,7 +2,7 @@
  * Code-behind for an icon control with no state or logic; construction only loads the content
  * declared in the matching markup through InitializeComponent.
  */
-#pragma warning
+#pragma warning restore
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media.Effects;

@@ -2,7 +2,7 @@
  * Code-behind for an icon control that holds no state or logic; its constructor only builds the
  * visual tree declared in the matching markup.
  */
-#pragma warning
+#pragma warning restore
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media.Effects;

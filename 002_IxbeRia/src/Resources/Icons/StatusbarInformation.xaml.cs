@@ -7,11 +7,6 @@ using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
 using IxbeRia.App;
 using IxbeRia.Controls;
-using IxbeRia.FM;
-using IxbeRia.QCL;
-using IxbeRia.QCL.MTB;
-using Zenlelio.PALM;
-using Zenlelio.PALM.MainHost;
 
 
 namespace IxbeRia.Resources.Icons

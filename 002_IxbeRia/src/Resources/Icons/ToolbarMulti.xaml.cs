@@ -5,7 +5,6 @@
 using System.Windows;
 using System.Windows.Controls;
 
-using IxbeRia.Data.Workspaces.Views;
 
 namespace IxbeRia.Resources.Icons
 {

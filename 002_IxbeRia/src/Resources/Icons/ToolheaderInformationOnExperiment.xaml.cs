@@ -6,12 +6,8 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
 
-using Zenlelio.PALM;
-using Zenlelio.PALM.MainHost;
-using IxbeRia.CM;
 using IxbeRia.Controls;
 using IxbeRia.App;
-using IxbeRia.QCL;
 
 
 namespace IxbeRia.Resources.Icons

@@ -6,10 +6,6 @@ using System.Windows;
 using System.Windows.Controls;
 using IxbeRia.App;
 using IxbeRia.Controls;
-using IxbeRia.QCL;
-using IxbeRia.QCL.MTB;
-using Zenlelio.PALM;
-using Zenlelio.PALM.MainHost;
 
 namespace IxbeRia.Resources.Icons
 {

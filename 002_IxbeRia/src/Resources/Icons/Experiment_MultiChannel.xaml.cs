@@ -1,0 +1,15 @@
+/*
+ * Icon user control whose constructor only loads the visuals declared in its markup.
+ */
+using System.Windows.Controls;
+
+namespace IxbeRia.Resources.Icons
+{
+    public partial class Experiment_MultiChannel : UserControl
+    {
+        public Experiment_MultiChannel()
+        {
+            this.InitializeComponent();
+        }
+    }
+}
