@@ -154,7 +154,7 @@ namespace IxbeRia.Utilities
 
             // The frame window is created by name through ObjectFromString; if that fails the
             // result is null.
-            Window frame = ObjectFromString("IxbeRia.Controls", "IxbeRia.Controls.WindowFrame") as Window;
+            Window frame = ObjectFromString("ZenLightEdition", "IxbeRia.Controls.WindowFrame") as Window;
             if (frame == null)
                 return null;
 

@@ -76,8 +76,8 @@ namespace IxbeRia.Controls.Util
             try
             {
                 // Example: the key 'Paint' becomes the pack URI
-                // IxbeRia.Controls;component/Paint.cur.
-                System.Uri myUri = new Uri("IxbeRia.Controls;component/" + key + ".cur", UriKind.RelativeOrAbsolute);
+                // ZenLightEdition;component/Paint.cur.
+                System.Uri myUri = new Uri("ZenLightEdition;component/" + key + ".cur", UriKind.RelativeOrAbsolute);
                 Stream myStream = Application.GetResourceStream(myUri).Stream;
                 return new Cursor(myStream);
             }

@@ -1,0 +1,73 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Reflection.Metadata;
+using System.Reflection.Metadata.Ecma335;
+using System.Reflection.PortableExecutable;
+using System.Resources;
+using Xunit;
+
+namespace ZenLightEdition.Tests
+{
+    /// <summary>
+    /// Reads the program's built assembly: the string literals of its code and the compiled XAML
+    /// (BAML) in its g.resources, without loading any WPF type.
+    /// </summary>
+    public static class BuiltProgram
+    {
+        public static readonly Assembly Assembly = typeof(IxbeRia.Core.ConfigNode).Assembly;
+
+        public static IEnumerable<string> StringLiterals()
+        {
+            using (PEReader pe = new PEReader(File.OpenRead(Assembly.Location)))
+            {
+                MetadataReader reader = pe.GetMetadataReader();
+                for (UserStringHandle handle = MetadataTokens.UserStringHandle(1); !handle.IsNil; handle = reader.GetNextHandle(handle))
+                {
+                    yield return reader.GetUserString(handle);
+                }
+            }
+        }
+
+        public static HashSet<string> CompiledXaml()
+        {
+            HashSet<string> names = new HashSet<string>();
+            using (Stream stream = Assembly.GetManifestResourceStream("ZenLightEdition.g.resources"))
+            using (ResourceReader reader = new ResourceReader(stream))
+            {
+                foreach (DictionaryEntry entry in reader)
+                {
+                    names.Add((string)entry.Key);
+                }
+            }
+            return names;
+        }
+
+        /// <summary>
+        /// The resource name under which a pack URI's XAML is compiled.
+        /// </summary>
+        public static string BamlName(string uri)
+        {
+            string path = uri.Substring(uri.IndexOf("component/", StringComparison.OrdinalIgnoreCase) + "component/".Length);
+            return Uri.UnescapeDataString(path).Replace(" ", "%20").ToLowerInvariant().Replace(".xaml", ".baml");
+        }
+    }
+
+    public class CompiledXamlTests
+    {
+        [Fact]
+        public void EveryXamlLoadedByPackUriIsCompiledIntoTheAssembly()
+        {
+            HashSet<string> compiled = BuiltProgram.CompiledXaml();
+            List<string> uris = BuiltProgram.StringLiterals()
+                .Where(s => s.StartsWith("/ZenLightEdition;component/", StringComparison.OrdinalIgnoreCase) && s.EndsWith(".xaml"))
+                .ToList();
+
+            Assert.Contains("/ZenLightEdition;component/zcontrols/zistransparencycontrol.xaml", uris);
+            Assert.DoesNotContain(uris, uri => !compiled.Contains(BuiltProgram.BamlName(uri)));
+        }
+    }
+}
