@@ -4,7 +4,6 @@
  */
 using System.Windows;
 using System.Windows.Controls;
-using IxbeRia.AIM.AimInterface;
 using IxbeRia.Controls.Util;
 using IxbeRia.Utilities;
 

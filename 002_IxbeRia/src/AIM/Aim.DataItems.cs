@@ -11,7 +11,6 @@ using System.Windows;
 using System.Collections.ObjectModel;
 using System.ComponentModel;
 
-using Zenlelio;
 using IxbeRia.Interface;
 
 

@@ -11,8 +11,6 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
 using System.Windows.Media;
-using IxbeRia.Smc;
-using IxbeRia.AIM.Resources;
 
 namespace IxbeRia.AIM
 {

@@ -13,11 +13,7 @@ using System.Windows.Controls;
 using System.Windows.Input;
 using System.Windows.Media;
 using System.Windows.Shapes;
-using IxbeRia.AIM.Commands;
-using IxbeRia.AIM.Resources;
 using IxbeRia.BusinessObjects;
-using IxbeRia.Smc;
-using IxbeRia.Smc.Commands;
 
 namespace IxbeRia.AIM
 {

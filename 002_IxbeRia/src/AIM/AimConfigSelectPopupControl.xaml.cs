@@ -14,9 +14,7 @@ using System.Collections.ObjectModel;
 using System.Windows;
 using System.Windows.Controls;
 using IxbeRia.Controls;
-using Re = MCS.Resources._2012;
 using System.Windows.Input;
-using IxbeRia.Imaging.UI;
 using IxbeRia.Utilities;
 using System.Collections.Specialized;
 

@@ -5,9 +5,6 @@
 using System.Windows;
 using System.Windows.Controls;
 using IxbeRia.AIM;
-using UIS = IxbeRia.Applications.Studio;
-using IxbeRia.Workflow;
-using IxbeRia.Controls.DataTemplateSelectors;
 
 namespace IxbeRia.AIM
 {

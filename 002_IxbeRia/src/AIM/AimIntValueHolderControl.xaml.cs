@@ -5,7 +5,6 @@
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Interop;
-using IxbeRia.AIM.Functions;
 
 namespace IxbeRia.AIM
     {

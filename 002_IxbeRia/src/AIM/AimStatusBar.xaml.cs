@@ -5,9 +5,7 @@
 using System.Windows;
 using System.Windows.Controls;
 using IxbeRia.App;
-using IxbeRia.AIM.Resources;
 using IxbeRia.Controls;
-using Re = MCS.Resources._2012;
 
 namespace IxbeRia.AIM
 {

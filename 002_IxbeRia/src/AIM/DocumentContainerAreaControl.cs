@@ -24,13 +24,9 @@ using System.Windows.Input;
 using System.Windows.Interop;
 
 using IxbeRia.Controls;
-using IxbeRia.AIM.Provider;
 using IxbeRia.AIM.Viewer;
 using IxbeRia.Utilities;
 using IxbeRia.App;
-using IxbeRia.Imaging.UI.Viewer;
-using IxbeRia.Imaging;
-using IxbeRia.IM.VS.InstantVision;
 
 using Forms=System.Windows.Forms;
 

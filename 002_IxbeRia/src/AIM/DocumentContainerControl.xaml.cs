@@ -17,7 +17,6 @@ using System.Windows.Input;
 using System.Windows.Media.Animation;
 
 using IxbeRia.AIM.Viewer;
-using IxbeRia.AIM.Utilities;
 using IxbeRia.App;
 using IxbeRia.Interface;
 using IxbeRia.Utilities;

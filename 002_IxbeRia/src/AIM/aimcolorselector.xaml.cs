@@ -9,7 +9,6 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
 using IxbeRia.Controls;
-using Zenlelio.IM.AIM.Resources;
 
 namespace IxbeRia.AIM
 {

@@ -12,12 +12,6 @@ using System.Windows.Controls;
 using System.Windows.Input;
 
 using IxbeRia.App;
-using IxbeRia.Framework;
-using IxbeRia.Framework.Data;
-using IxbeRia.Framework.UI;
-using IxbeRia.Framework.UI.Adorners;
-using IxbeRia.Framework.UI.Drawing;
-using IxbeRia.Framework.UI.Layout;
 
 namespace IxbeRia.AIM
 {

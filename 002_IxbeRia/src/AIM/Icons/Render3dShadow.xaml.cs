@@ -4,7 +4,6 @@
  */
 using System.Windows;
 using System.Windows.Controls;
-using Re = MCS.Resources._2012;
 
 namespace IxbeRia.AIM.Icons
 {
