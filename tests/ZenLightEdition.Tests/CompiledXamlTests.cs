@@ -51,7 +51,8 @@ namespace ZenLightEdition.Tests
         /// </summary>
         public static string BamlName(string uri)
         {
-            string path = uri.Substring(uri.IndexOf("component/", StringComparison.OrdinalIgnoreCase) + "component/".Length);
+            int component = uri.IndexOf("component/", StringComparison.OrdinalIgnoreCase);
+            string path = component < 0 ? uri : uri.Substring(component + "component/".Length);
             return Uri.UnescapeDataString(path).Replace(" ", "%20").ToLowerInvariant().Replace(".xaml", ".baml");
         }
     }
@@ -62,11 +63,15 @@ namespace ZenLightEdition.Tests
         public void EveryXamlLoadedByPackUriIsCompiledIntoTheAssembly()
         {
             HashSet<string> compiled = BuiltProgram.CompiledXaml();
+            // Pack URIs into this assembly, and relative ones such as the start window's.
             List<string> uris = BuiltProgram.StringLiterals()
-                .Where(s => s.StartsWith("/ZenLightEdition;component/", StringComparison.OrdinalIgnoreCase) && s.EndsWith(".xaml"))
+                .Where(s => s.EndsWith(".xaml") && !s.Contains(" ")
+                    && (s.StartsWith("/ZenLightEdition;component/", StringComparison.OrdinalIgnoreCase) || !s.Contains(";")))
                 .ToList();
 
             Assert.Contains("/ZenLightEdition;component/zcontrols/zistransparencycontrol.xaml", uris);
+            Assert.Contains("windows/MainWindow.xaml", uris);
+            Assert.Contains("/ZenLightEdition;Component/windows/DummyStartup.xaml", uris);
             Assert.DoesNotContain(uris, uri => !compiled.Contains(BuiltProgram.BamlName(uri)));
         }
     }

@@ -318,7 +318,7 @@ namespace IxbeRia.AIM
 			serviceDistributor.RegisterWindowCreator(new AimTimedMessageBoxWindowsCreator());
 			serviceDistributor.RegisterWindowCreator(new AimAboutWindowCreator());
 			serviceDistributor.RegisterWindowCreator(new ObbevikUiImageDocumentWindowCreator());
-			serviceDistributor.RegisterWindowCreator(new AimSimpleInputWindowCreator());
+			serviceDistributor.RegisterWindowCreator(new AimSimpleInputWindowCreator2());
 			serviceDistributor.RegisterWindowCreator(new AimSimpleInputWindowCreator2());
 			serviceDistributor.RegisterWindowCreator(new AimDyeDatabaseWindowCreator());
 			serviceDistributor.RegisterWindowCreator(new AimFileExportWindowCreator());

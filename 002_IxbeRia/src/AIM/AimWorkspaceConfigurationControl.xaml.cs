@@ -22,7 +22,7 @@ namespace IxbeRia.AIM
       void OnPropertyChanged(object sender, System.ComponentModel.PropertyChangedEventArgs e)
       {
          // If no TextBox is found or its Text has no binding, the handler does nothing.
-         TextBox control = this.FindVisualChild("ConfigBox") as TextBox;
+         TextBox control = VisualTreeHelperEx.FindVisualChild(this, "ConfigBox") as TextBox;
          if (control != null)
          {
             BindingExpression expression = control.GetBindingExpression(TextBox.TextProperty);

@@ -41,9 +41,8 @@ namespace IxbeRia.AIM
 
         /// <summary>
         /// Every command is bound in the constructor to the single handler
-        /// cmdBindingWindow_Executed, which tells them apart by reference. All except
-        /// ContainerSettingsCommand are also attached to View menu items by header text in the
-        /// Loaded handler.
+        /// cmdBindingWindow_Executed, which tells them apart by reference. All are also attached
+        /// to View menu items by header text in the Loaded handler.
         /// </summary>
         public static RoutedCommand ContainerSettingsCommand = new RoutedCommand();
         public static RoutedCommand ContainerCount1Command = new RoutedCommand();
@@ -346,6 +345,10 @@ namespace IxbeRia.AIM
                                         break;
                                     case "'Show all' (global)":
                                         mItem.Command = GlobalProModeCommand;
+                                        mItem.CommandTarget = this;
+                                        break;
+                                    case "Container Settings":
+                                        mItem.Command = ContainerSettingsCommand;
                                         mItem.CommandTarget = this;
                                         break;
                                     default:

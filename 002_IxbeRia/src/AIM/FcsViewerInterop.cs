@@ -100,7 +100,7 @@ namespace IxbeRia.AIM
                     (viewer as IAimFcsDisplayDiagram).Create(hwndParent.Handle.ToInt64());
                     (viewer as IAimFcsDisplayDiagram).Move(0, 0, (int)this.ActualWidth, (int)this.ActualHeight);
                     (viewer as IAimFcsDisplayDiagram).Show(true);
-                    hwnd = new HandleRef(this, ((viewer as IAimFcsDisplayDiagram).GetWindowHandle()));
+                    hwnd = new HandleRef(this, new IntPtr((viewer as IAimFcsDisplayDiagram).GetWindowHandle()));
                 }
 				else if (viewer is IAimFcsDisplayTable)
 				{
@@ -122,7 +122,7 @@ namespace IxbeRia.AIM
 						(viewer as IAimFcsDisplayTable).Create(hwndParent.Handle.ToInt64());
 						(viewer as IAimFcsDisplayTable).Move(0, 0, (int)this.ActualWidth, (int)this.ActualHeight);
 						(viewer as IAimFcsDisplayTable).Show(true);
-						hwnd = new HandleRef(this, ((viewer as IAimFcsDisplayTable).GetWindowHandle()));
+						hwnd = new HandleRef(this, new IntPtr((viewer as IAimFcsDisplayTable).GetWindowHandle()));
 					}
 				}
 				else if (viewer is IAimFcsDisplayFitParameters)
@@ -132,7 +132,7 @@ namespace IxbeRia.AIM
 						(viewer as IAimFcsDisplayFitParameters).Create(hwndParent.Handle.ToInt64());
 						(viewer as IAimFcsDisplayFitParameters).Move(0, 0, (int)this.ActualWidth, (int)this.ActualHeight);
 						(viewer as IAimFcsDisplayFitParameters).Show(true);
-						hwnd = new HandleRef(this, ((viewer as IAimFcsDisplayFitParameters).GetWindowHandle()));
+						hwnd = new HandleRef(this, new IntPtr((viewer as IAimFcsDisplayFitParameters).GetWindowHandle()));
 
 						// Unlike diagram and table, the fit-parameter display gets its background
 						// after Create and Show and gets no foreground colour.
@@ -152,7 +152,7 @@ namespace IxbeRia.AIM
 						(viewer as IAimFcsDisplayCoincidenceDiagram).Create(hwndParent.Handle.ToInt64());
 						(viewer as IAimFcsDisplayCoincidenceDiagram).Move(0, 0, (int)this.ActualWidth, (int)this.ActualHeight);
 						(viewer as IAimFcsDisplayCoincidenceDiagram).Show(true);
-						hwnd = new HandleRef(this, ((viewer as IAimFcsDisplayCoincidenceDiagram).GetWindowHandle()));
+						hwnd = new HandleRef(this, new IntPtr((viewer as IAimFcsDisplayCoincidenceDiagram).GetWindowHandle()));
 					}
 				}
                 else if (viewer is IAimFcsDisplayPreview)
@@ -162,7 +162,7 @@ namespace IxbeRia.AIM
                         (viewer as IAimFcsDisplayPreview).Create(hwndParent.Handle.ToInt64());
                         (viewer as IAimFcsDisplayPreview).Move(0, 0, (int)this.ActualWidth, (int)this.ActualHeight);
                         (viewer as IAimFcsDisplayPreview).Show(true);
-                        hwnd = new HandleRef(this, ((viewer as IAimFcsDisplayPreview).GetWindowHandle()));
+                        hwnd = new HandleRef(this, new IntPtr((viewer as IAimFcsDisplayPreview).GetWindowHandle()));
                     }
                 }
             }
@@ -356,11 +356,11 @@ namespace IxbeRia.AIM
             {
                 if (propName == HorizontalInnerScrollValueProperty.Name)
                 {
-                    fcsViewerHost.SetScrollBarPosition(enumAimFcsDisplayScrollBar.eScrollBarHorizontal, this.HorizontalInnerScrollValue);
+                    fcsViewerHost.SetScrollBarPosition(enumAimFcsDisplayScrollBar.enumAimFcsDisplayScrollBarHorizontal, this.HorizontalInnerScrollValue);
                 }
                 else if (propName == VerticalInnerScrollValueProperty.Name)
                 {
-                    fcsViewerHost.SetScrollBarPosition(enumAimFcsDisplayScrollBar.eScrollBarVertical, this.VerticalInnerScrollValue);
+                    fcsViewerHost.SetScrollBarPosition(enumAimFcsDisplayScrollBar.enumAimFcsDisplayScrollBarVertical, this.VerticalInnerScrollValue);
                 }
                 else if (propName == UpdateProperty.Name)
                 {
@@ -405,8 +405,8 @@ namespace IxbeRia.AIM
 
 			// in order of "virtual client area" as described in confocor viewer control
 			List<enumAimFcsDisplayScrollBar> lst = new List<enumAimFcsDisplayScrollBar>();
-			lst.Add(enumAimFcsDisplayScrollBar.eScrollBarHorizontal);
-			lst.Add(enumAimFcsDisplayScrollBar.eScrollBarVertical);
+			lst.Add(enumAimFcsDisplayScrollBar.enumAimFcsDisplayScrollBarHorizontal);
+			lst.Add(enumAimFcsDisplayScrollBar.enumAimFcsDisplayScrollBarVertical);
 
 			
 			// Each index maps to one enum value and its ScrollBar, horizontal first, then
@@ -417,12 +417,12 @@ namespace IxbeRia.AIM
 				ScrollBar scrollBar;
 				if (i == 0)
 				{
-					eScrollBar = enumAimFcsDisplayScrollBar.eScrollBarHorizontal;
+					eScrollBar = enumAimFcsDisplayScrollBar.enumAimFcsDisplayScrollBarHorizontal;
 					scrollBar = scrollBarHorizontalInner;
 				}
 				else if (i == 1)
 				{
-					eScrollBar = enumAimFcsDisplayScrollBar.eScrollBarVertical;
+					eScrollBar = enumAimFcsDisplayScrollBar.enumAimFcsDisplayScrollBarVertical;
 					scrollBar = scrollBarVerticalInner;
 				}
 				else

@@ -1026,9 +1026,9 @@ namespace IxbeRia.AIM
             // options.
             documentContainerAreaControl.ContainerCount = application.CurrentUserProfile.GetInt(profileSection, "ContainerCount", 1);
 
-            // The stored integer is cast straight to the enum, with Active as the default. This
-            // key is read through application.Profile.
-            documentContainerAreaControl.ThumbnailPreviewMode = (ThumbnailPreviewMode)application.Profile.GetInt(profileSection, "ThumbnailPreviewMode", (int)ThumbnailPreviewMode.Active);
+            // The stored integer is cast straight to the enum, with the current mode as the
+            // default.
+            documentContainerAreaControl.ThumbnailPreviewMode = (ThumbnailPreviewMode)application.CurrentUserProfile.GetInt(profileSection, "ThumbnailPreviewMode", (int)documentContainerAreaControl.ThumbnailPreviewMode);
 
             // The default of 0 corresponds to Visibility.Visible.
             documentContainerAreaControl.ViewOptionsVisibility = (Visibility)application.CurrentUserProfile.GetInt(profileSection, "ViewOptionsVisibility", 0);
