@@ -47,6 +47,20 @@ namespace ZenLightEdition.Tests
         }
 
         /// <summary>
+        /// The compiled form of one XAML file, by its resource name.
+        /// </summary>
+        public static byte[] Baml(string name)
+        {
+            using (Stream stream = Assembly.GetManifestResourceStream("ZenLightEdition.g.resources"))
+            using (ResourceReader reader = new ResourceReader(stream))
+            {
+                reader.GetResourceData(name, out string type, out byte[] data);
+                // A stream resource starts with its length as four bytes.
+                return data.Skip(4).ToArray();
+            }
+        }
+
+        /// <summary>
         /// The resource name under which a pack URI's XAML is compiled.
         /// </summary>
         public static string BamlName(string uri)

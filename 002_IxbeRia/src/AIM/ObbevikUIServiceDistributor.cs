@@ -853,7 +853,7 @@ namespace IxbeRia.AIM
 
                     //setup index and cookies
 
-                    (this.windowAccessList[entry]).instanceIndex = instanceId;
+                    (this.windowAccessList[entry]).instanceIndex = j;
                     (this.windowAccessList[entry]).windowIndex = existingWindowIndex;
                     (this.windowAccessList[entry]).instance = instance;
 

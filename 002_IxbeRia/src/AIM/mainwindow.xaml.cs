@@ -597,12 +597,18 @@ namespace IxbeRia.AIM
         }
 
         /// <summary>
-        /// Passes the tool tab control's LayoutTransform to the ObbevikToolAreaContainer in each
-        /// TabItem, or null if that transform is not a ScaleTransform. Tab items and contents of
-        /// any other type are skipped.
+        /// Sets the zoom on the tool tab control's LayoutTransform, which the data area shares,
+        /// and passes that transform to the ObbevikToolAreaContainer in each TabItem, or null if
+        /// it is not a ScaleTransform. Tab items and contents of any other type are skipped.
         /// </summary>
         private void LayoutZoomChanged()
         {
+            ScaleTransform zoom = toolAreaTabControl.LayoutTransform as ScaleTransform;
+            if (zoom != null)
+            {
+                zoom.ScaleX = zoom.ScaleY = WorkspaceLayoutZoom;
+            }
+
             for (int i = 0; i < toolAreaTabControl.Items.Count; i++)
             {
                 if (toolAreaTabControl.Items[i] is TabItem)
@@ -691,13 +697,13 @@ namespace IxbeRia.AIM
 
         /// <summary>
         /// Handles DragEnter, DragOver and DragLeave. It offers a Move effect for data that carries
-        /// the "FileNameW" format, a ObbevikToolGroup or a MainWindow, and refuses everything else.
+        /// the "FileDrop" format, a ObbevikToolGroup or a MainWindow, and refuses everything else.
         /// Marking the event handled stops child elements from changing the effect.
         /// </summary>
         private void OnDragOver(object sender, DragEventArgs e)
         {
             string[] formats = e.Data.GetFormats();
-            if (e.Data.GetDataPresent("FileNameW") ||
+            if (e.Data.GetDataPresent("FileDrop") ||
                 e.Data.GetData(typeof(ObbevikToolGroup)) != null ||
                 e.Data.GetData(typeof(MainWindow)) != null)
                 e.Effects = DragDropEffects.Move;
@@ -938,8 +944,8 @@ namespace IxbeRia.AIM
 
         /// <summary>
         /// Writes the window's layout to the user profile. It does nothing unless the application's
-        /// main window is a MainWindow with its tool tab control present. The window bounds are
-        /// stored last.
+        /// main window is a MainWindow with its tool tab control present. The bounds of the open
+        /// windows are stored last.
         /// </summary>
         public void StoreToProfile()
         {
@@ -976,7 +982,7 @@ namespace IxbeRia.AIM
             application.CurrentUserProfile.Set(profileSection, "AutoContainerMode", documentContainerAreaControl.AutoContainerMode);
             application.CurrentUserProfile.Set(profileSection, "GlobalShowAll", ObbevikApplication.Current.GlobalProMode);
 
-            application.CurrentUserProfile.StoreWindow(this);
+            application.CurrentUserProfile.StoreAllWindows();
         }
 
         /// <summary>
@@ -995,9 +1001,8 @@ namespace IxbeRia.AIM
             if (mw.toolAreaTabControl == null)
                 return;
 
-            // Read as an integer via GetLong, with a default of 285, and then turned back into a
-            // pixel width.
-            double dataWidth = (double)application.CurrentUserProfile.GetLong(profileSection, "DataAreaWidth", 285);
+            // Read back as the double it was stored as, with a default of 285 pixels.
+            double dataWidth = application.CurrentUserProfile.GetDouble(profileSection, "DataAreaWidth", 285);
             dataAreaColumn.Width = new GridLength(dataWidth);
             // Restoring the expanded state goes through the same path as a click on the border. It
             // is a no-op when the area is not collapsed.
@@ -1005,6 +1010,8 @@ namespace IxbeRia.AIM
                 CollapseDataArea();
             else
                 dataAreaBorder_MouseLeftButtonDown(this, null);
+
+            mw.toolAreaTabControl.SelectedIndex = application.CurrentUserProfile.GetInt(profileSection, "SelectedMainTab", mw.toolAreaTabControl.SelectedIndex);
 
             WorkspaceLayoutZoom = application.CurrentUserProfile.GetDouble(profileSection, "WorkspaceZoom", 1d);
             UpdateWorkspaceZoom();
@@ -1054,8 +1061,7 @@ namespace IxbeRia.AIM
 
         /// <summary>
         /// Saves the window layout and then has each tab's container save its columns under that
-        /// tab's index. Every tab item has to be a ObbevikTabItem whose content is a
-        /// ObbevikToolAreaContainer; otherwise the cast or the call throws.
+        /// tab's index. Every tab item has to be a ObbevikTabItem, or the cast throws.
         /// </summary>
         public void AllSettingsToUserProfile()
         {
@@ -1065,7 +1071,9 @@ namespace IxbeRia.AIM
             foreach (ObbevikTabItem iTabItem in toolAreaTabControl.Items)
             {
                 ObbevikToolAreaContainer obbevikToolAreaContainer = iTabItem.Content as ObbevikToolAreaContainer;
-                obbevikToolAreaContainer.SaveColumns(iTabIndex);
+                // A tab that was never selected has not loaded its content yet.
+                if (obbevikToolAreaContainer != null)
+                    obbevikToolAreaContainer.SaveColumns(iTabIndex);
                 iTabIndex++;
             }
         }
@@ -1123,6 +1131,8 @@ namespace IxbeRia.AIM
             foreach (ObbevikTabItem iTabItem in toolAreaTabControl.Items)
             {
                 ObbevikToolAreaContainer obbevikToolAreaContainer = iTabItem.Content as ObbevikToolAreaContainer;
+                if (obbevikToolAreaContainer != null)
+                    obbevikToolAreaContainer.ArrangeToolAreasAfterLoad(iTabIndex);
                 iTabIndex++;
             }
 

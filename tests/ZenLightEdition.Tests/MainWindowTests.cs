@@ -1,0 +1,26 @@
+using System.Text;
+using Xunit;
+
+namespace ZenLightEdition.Tests
+{
+    public class MainWindowTests
+    {
+        [Fact]
+        public void MainMenuHoldsTheViewItemsThatTheDocumentAreaServes()
+        {
+            string menu = Encoding.UTF8.GetString(BuiltProgram.Baml("src/aim/aimmainmenu.baml"));
+
+            Assert.Contains("theMenu", menu);
+            foreach (string header in new[] { "_View", "1 Container", "2 Container", "3 Container", "Automatically layout container",
+                "Text View", "Small Thumbnail View", "Large Thumbnail View", "Separate view Controls", "Shared view Controls",
+                "'Show all' (global)", "Container Settings" })
+            {
+                Assert.Contains(header, menu);
+            }
+            foreach (string command in new[] { "[ApplicationExit]", "[Help]", "[HelpAbout]" })
+            {
+                Assert.Contains(command, menu);
+            }
+        }
+    }
+}
