@@ -32,6 +32,21 @@ namespace ZenLightEdition.Tests
             }
         }
 
+        public static HashSet<string> TypeNames()
+        {
+            HashSet<string> names = new HashSet<string>();
+            using (PEReader pe = new PEReader(File.OpenRead(Assembly.Location)))
+            {
+                MetadataReader reader = pe.GetMetadataReader();
+                foreach (TypeDefinitionHandle handle in reader.TypeDefinitions)
+                {
+                    TypeDefinition type = reader.GetTypeDefinition(handle);
+                    names.Add(reader.GetString(type.Namespace) + "." + reader.GetString(type.Name));
+                }
+            }
+            return names;
+        }
+
         public static HashSet<string> CompiledXaml()
         {
             HashSet<string> names = new HashSet<string>();

@@ -6,7 +6,6 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Drawing.Imaging;
 using IxbeRia.Core;
-using IxbeRia.Bitmap;
 
 namespace IxbeRia.AIM.GUI
 {

@@ -3,9 +3,6 @@
  */
 using System.Windows;
 using System.Windows.Controls;
-using IxbeRia.UI.DocumentManagement;
-using IxbeRia.UI.ControlConnection;
-using IxbeRia.Dialogs;
 using IxbeRia.Utilities;
 
 namespace IxbeRia.AIM.GUI

@@ -3,11 +3,7 @@
  */
 using System.Windows;
 using System.Windows.Controls;
-using IxbeRia.Tools;
-using IxbeRia.AIM.Functions;
 using IxbeRia.Interface;
-using IxbeRia.AIM.Parameter;
-using IxbeRia.CZI.Pyramid;
 
 namespace IxbeRia.AIM.GUI
     {

@@ -5,7 +5,6 @@
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media.Animation;
-using IxbeRia.GUI.AIM.JDefinition;
 
 namespace IxbeRia.AIM.GUI
 {

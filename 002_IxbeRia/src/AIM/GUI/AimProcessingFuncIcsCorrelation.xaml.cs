@@ -4,13 +4,8 @@
  */
 using System.Windows;
 using System.Windows.Controls;
-using IxbeRia.Tools;
-using IxbeRia.AIM.Functions;
 using IxbeRia.Interface;
-using IxbeRia.AIM.Parameter;
-using IxbeRia.CZI.Pyramid;
 using IxbeRia.Utilities;
-using IxbeRia.AIM.Document;
 using System.Windows.Threading;
 
 namespace IxbeRia.AIM.GUI

@@ -6,7 +6,6 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Forms;
 
-using IxbeRia.Core.Wrappers;
 
 namespace IxbeRia.AIM.GUI
 {
