@@ -32,7 +32,10 @@ namespace ZenLightEdition.Tests
             }
         }
 
-        public static HashSet<string> TypeNames()
+        /// <summary>
+        /// Full names of the public types the assembly defines, read as metadata only.
+        /// </summary>
+        public static HashSet<string> PublicTypes()
         {
             HashSet<string> names = new HashSet<string>();
             using (PEReader pe = new PEReader(File.OpenRead(Assembly.Location)))
@@ -41,7 +44,10 @@ namespace ZenLightEdition.Tests
                 foreach (TypeDefinitionHandle handle in reader.TypeDefinitions)
                 {
                     TypeDefinition type = reader.GetTypeDefinition(handle);
-                    names.Add(reader.GetString(type.Namespace) + "." + reader.GetString(type.Name));
+                    if ((type.Attributes & TypeAttributes.VisibilityMask) == TypeAttributes.Public)
+                    {
+                        names.Add(reader.GetString(type.Namespace) + "." + reader.GetString(type.Name));
+                    }
                 }
             }
             return names;

@@ -19,7 +19,7 @@ namespace ZenLightEdition.Tests
             Assert.Equal(22, panels.Length);
             Assert.All(panels, panel =>
             {
-                Assert.Contains(panel, BuiltProgram.TypeNames());
+                Assert.Contains(panel, BuiltProgram.PublicTypes());
                 Assert.Contains(otherXaml, xaml => xaml.Contains(panel));
             });
 

@@ -53,6 +53,9 @@ namespace IxbeRia.AIM
         [DllImport("user32.dll", CharSet = CharSet.Auto, CallingConvention = CallingConvention.StdCall)]
         public static extern int CallNextHookEx(int idHook, int nCode, IntPtr wParam, IntPtr lParam);
 
+        [DllImport("kernel32.dll")]
+        public static extern int GetCurrentThreadId();
+
         [DllImport("user32.dll", CharSet = CharSet.Auto)]
         internal static extern bool DestroyWindow(IntPtr hwnd);
 
@@ -89,6 +92,11 @@ namespace IxbeRia.AIM
         public bool pendingCreate = false;
         public static Dictionary<IntPtr, ImageViewerHost> hostByWindowHandle = new Dictionary<IntPtr, ImageViewerHost>();
         static int hHook = 0;
+        /// <summary>
+        /// The delegate handed to SetWindowsHookEx, kept here so that it is not collected while
+        /// the hook is installed.
+        /// </summary>
+        static HookProc mouseHookProc = new HookProc(MouseHookProc);
 
         private ContentControl contentControl;
 
@@ -171,6 +179,11 @@ namespace IxbeRia.AIM
             // Cleared whether or not the viewer window was created, so UpdateDocument can later
             // compare windowHandle with the viewer's handle and replace this host if they differ.
             pendingCreate = false;
+            // Each built window is registered for MouseHookProc; the first one installs the mouse
+            // hook of this thread.
+            hostByWindowHandle[windowHandle] = this;
+            if (hHook == 0)
+                hHook = SetWindowsHookEx(WH_MOUSE, mouseHookProc, IntPtr.Zero, GetCurrentThreadId());
             return new HandleRef(this, windowHandle);
         }
 
@@ -179,6 +192,12 @@ namespace IxbeRia.AIM
             // later scroll bar calls return at once.
             if (windowHandle != IntPtr.Zero) {
                 DestroyWindow(windowHandle);
+            }
+            // The last window destroyed removes the mouse hook again.
+            hostByWindowHandle.Remove(windowHandle);
+            if (hostByWindowHandle.Count == 0 && hHook != 0) {
+                UnhookWindowsHookEx(hHook);
+                hHook = 0;
             }
             windowHandle = IntPtr.Zero;
             viewer = null;

@@ -1,14 +1,12 @@
 /*
  * User control whose constructor only loads its markup, which hosts a single FcsViewerInterop
- * element named View1 from the confocor interop assembly.
+ * element named View1 (IxbeRia.AIM.FcsViewerInterop).
  */
 using System.Windows;
 using System.Windows.Controls;
 
-using Zenlelio;
 using IxbeRia.AIM;
 using IxbeRia.Core;
-using IxbeRia.Core.Confocor;
 
 namespace IxbeRia.AIM.Viewer 
 {

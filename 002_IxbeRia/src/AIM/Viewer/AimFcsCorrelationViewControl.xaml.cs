@@ -4,9 +4,6 @@
  */
 using System.Windows;
 using System.Windows.Controls;
-using Zenlelio.IM.AIM.Resources;
-using Zenlelio.IM.AIM.Resources.Strings;
-using ZenLightEdition.util;
 
 namespace IxbeRia.AIM.Viewer
 {

@@ -5,7 +5,6 @@ using System.Windows;
 using System.Windows.Controls;
 
 using IxbeRia.AIM;
-using IxbeRia.AIM.Interop;
 
 
 namespace IxbeRia.AIM.Viewer

@@ -5,8 +5,6 @@
 using System.Windows;
 using System.Windows.Controls;
 using IxbeRia.Controls;
-using Zenlelio.IM.AIM.Resources;
-using Zenlelio.IM.AIM.Resources.Strings;
 
 namespace IxbeRia.AIM.Viewer
 {

@@ -6,7 +6,6 @@ using System.Windows;
 using System.Windows.Controls;
 
 using IxbeRia.Controls;
-using IxbeRia.AIM.GUI.Parameters;
 
 namespace IxbeRia.AIM.Viewer
 {

@@ -6,7 +6,6 @@ using System.Windows;
 using System.Windows.Controls;
 
 
-using IxbeRia.Data.Serialization;
 
 namespace IxbeRia.AIM.Viewer
 {

@@ -4,8 +4,6 @@
  */
 using System.Windows;
 using System.Windows.Controls;
-using IxbeRia.AIM.Resources;
-using Zenlelio.IM.AIM.Resources.Strings;
 
 namespace IxbeRia.AIM.Viewer
 {
