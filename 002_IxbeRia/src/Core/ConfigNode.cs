@@ -50,20 +50,29 @@ namespace IxbeRia.Core
             ConfigNode node = this;
             foreach (string part in path.Split('/'))
             {
-                ConfigNode child = node.childNodes.Find(part);
-                if (child == null)
+                node = node.ChildNode(part, mustExist);
+                if (node == null)
                 {
-                    if (mustExist)
-                    {
-                        return null;
-                    }
-                    child = new ConfigNode();
-                    child.Key = part;
-                    node.AddChildNode(child);
+                    return null;
                 }
-                node = child;
             }
             return node;
+        }
+
+        /// <summary>
+        /// The child with this key; a missing one is null where mustExist is true and is added
+        /// otherwise.
+        /// </summary>
+        private ConfigNode ChildNode(string key, bool mustExist)
+        {
+            ConfigNode child = childNodes.Find(key);
+            if (child == null && !mustExist)
+            {
+                child = new ConfigNode();
+                child.Key = key;
+                AddChildNode(child);
+            }
+            return child;
         }
 
         public bool GetBoolValue()
@@ -156,15 +165,7 @@ namespace IxbeRia.Core
             }
             foreach (XElement childElement in element.Elements("Node"))
             {
-                string childKey = (string)childElement.Attribute("Key");
-                ConfigNode child = childNodes.Find(childKey);
-                if (child == null)
-                {
-                    child = new ConfigNode();
-                    child.Key = childKey;
-                    AddChildNode(child);
-                }
-                child.Merge(childElement);
+                ChildNode((string)childElement.Attribute("Key"), false).Merge(childElement);
             }
         }
     }
