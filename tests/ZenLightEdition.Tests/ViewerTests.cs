@@ -6,6 +6,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
+using System.Text.RegularExpressions;
 using Xunit;
 
 namespace ZenLightEdition.Tests
@@ -53,6 +54,56 @@ namespace ZenLightEdition.Tests
             List<string> undeclared = types.Where(t => t.StartsWith("IxbeRia.AIM.Viewer.")
                 && t != "IxbeRia.AIM.Viewer.AimImageThumbnailControl" && !named.Contains(t)).ToList();
             Assert.True(undeclared.Count == 0, "Viewer classes no source names: " + string.Join(", ", undeclared));
+        }
+
+        /// <summary>
+        /// The compiled XAML that names the given view class as a type (with its length before it),
+        /// which is its own: AimViewers.xaml names views only in sources, after "ZenLightEdition;".
+        /// </summary>
+        private static string XamlOfClass(string fullName)
+        {
+            string named = (char)fullName.Length + fullName;
+            return BuiltProgram.CompiledXaml().Where(n => n.EndsWith(".baml"))
+                .Select(n => Encoding.Latin1.GetString(BuiltProgram.Baml(n)))
+                .Single(baml => baml.Contains(named));
+        }
+
+        [Fact]
+        public void EveryDeclaredViewHostsItsNativeDisplayOrItsControlPanelsAndIsPickedThroughItsService()
+        {
+            string viewers = Encoding.Latin1.GetString(BuiltProgram.Baml("src/aim/aimviewers.baml"));
+            // A viewer's view is the last view source before its "[Viewer.<Key>].Visibility".
+            List<(string View, string Key)> views = Regex.Matches(viewers, @"ZenLightEdition;(IxbeRia\.AIM\.Viewer\.\w+)|\[Viewer\.(\w+)\]\.Visibility")
+                .Aggregate(new List<(string View, string Key)>(), (list, m) =>
+                {
+                    if (m.Groups[1].Success) { list.Add((m.Groups[1].Value, null)); }
+                    else { list[list.Count - 1] = (list[list.Count - 1].View, m.Groups[2].Value); }
+                    return list;
+                })
+                .Where(v => v.Key != null).ToList();
+
+            Assert.Equal(34, views.Count);
+            foreach ((string view, string key) in views)
+            {
+                Assert.Contains("[Viewer." + key + "].IsSelected", viewers);
+                string xaml = XamlOfClass(view);
+                bool native = xaml.Contains("[Viewer." + key + "].Interface");
+                bool panels = xaml.Contains("ObbevikUserControl.ControlPanels)");
+                Assert.True(native || panels, view + " shows neither [Viewer." + key + "].Interface nor its control panels");
+                if (xaml.Contains("IxbeRia.AIM.ImageViewerInterop"))
+                {
+                    Assert.Contains("[Viewer." + key + "].IntValue", xaml);
+                }
+            }
+            Assert.Contains("[Viewer.FcsFitParameters].Interface", XamlOfClass("IxbeRia.AIM.Viewer.AimFcsFitViewControl"));
+            Assert.Contains("[Viewer.FcsFitTable].Interface", XamlOfClass("IxbeRia.AIM.Viewer.AimFcsFitViewControl"));
+        }
+
+        [Fact]
+        public void BlockTabHeadersAreTheTabItemsABlockIsDraggedByAndThumbnailsShowTheDocumentPicture()
+        {
+            Assert.Contains("IxbeRia.AIM.AimViewerBlockTabItem", Encoding.Latin1.GetString(BuiltProgram.Baml("src/aim/sharedresources.baml")));
+            Assert.Contains("[Document.Thumbnail].Picture", Encoding.Latin1.GetString(BuiltProgram.Baml("src/aim/viewer/aimimagethumbnailcontrol.baml")));
         }
     }
 }
