@@ -22,5 +22,18 @@ namespace ZenLightEdition.Tests
                 Assert.Contains(command, menu);
             }
         }
+
+        [Fact]
+        public void ExperimentTreeTakesItsListAndItsExitAnswerFromTheHost()
+        {
+            string tree = Encoding.UTF8.GetString(BuiltProgram.Baml("src/aim/aimexperimenttree.baml"));
+            string toolArea = Encoding.UTF8.GetString(BuiltProgram.Baml("src/aim/sharedresources.baml"));
+
+            Assert.Contains("[Experiment.List].DataItems", tree);
+            foreach (string path in new[] { "[Experiment.List].ExecuteListCommand", "[File.Exit]", "[File.Exit].Selected" })
+            {
+                Assert.Contains(path, toolArea);
+            }
+        }
     }
 }

@@ -1,6 +1,6 @@
 /*
  * A stack panel of tool windows that sets its own visibility from three settings and passes
- * position saving, position loading and content clearing on to each child tool window. Any change
+ * position saving, position loading and docking on to each child tool window. Any change
  * to GuiVisibility, GuiForceVisibility or ServerVisibility runs StyleChanged, which passes the
  * property name to UpdateStyle to set Visibility. When HideGroupOnNumberItems is non-zero, a
  * LayoutUpdated handler sets the group visible again, overriding UpdateStyle. Next and Prev link

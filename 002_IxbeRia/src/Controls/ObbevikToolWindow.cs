@@ -5,7 +5,7 @@
  * back. Closing that frame docks the content as well. Every change of the shown height raises
  * ToolWindowSizeChanged, so the ObbevikToolArea can collapse other windows to make room.
  * SavePosition and LoadPosition keep the collapsed state and, for a floating window, the frame
- * position in the user profile, in a section named after the type and Name of the window. The
+ * position in the user profile, in a section named after the type and Header of the window. The
  * template is built in code.
  */
 using System;
@@ -152,12 +152,11 @@ namespace IxbeRia.Controls
         }
 
         /// <summary>
-        /// Docks the window and drops its content.
+        /// Docks the window before its group changes column; the content stays.
         /// </summary>
         public void SetContentToZero()
         {
             Dock();
-            Content = null;
         }
 
         public void SavePosition()
@@ -237,7 +236,7 @@ namespace IxbeRia.Controls
 
         private string ProfileSection
         {
-            get { return GetType().ToString() + "." + Name; }
+            get { return GetType().ToString() + "." + Header; }
         }
 
         private double HeaderHeight()
@@ -284,6 +283,7 @@ namespace IxbeRia.Controls
             frame.Title = Header as string;
             frame.SizeToContent = SizeToContent.WidthAndHeight;
             frame.Owner = Window.GetWindow(this);
+            frame.DataContext = DataContext;
             frame.WindowStartupLocation = WindowStartupLocation.CenterOwner;
             frame.Content = floatPresenter;
             frame.Closed += OnFrameClosed;
