@@ -191,7 +191,9 @@ namespace IxbeRia.AIM
 		private void OnControlLoaded(object sender, RoutedEventArgs e)
 		{
 			// The Closing handler lets this panel veto closing the main window through
-			// CanCloseAll.
+			// CanCloseAll. It is removed first, so a panel loaded again (its tool window floated or
+			// moved) still runs ExitCommand once per close.
+			Application.Current.MainWindow.Closing -= new System.ComponentModel.CancelEventHandler(MainWindow_Closing);
 			Application.Current.MainWindow.Closing += new System.ComponentModel.CancelEventHandler(MainWindow_Closing);
 			// The profile section is the runtime type's full name, so a derived control keeps its
 			// own saved settings.
