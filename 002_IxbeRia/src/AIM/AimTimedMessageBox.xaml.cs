@@ -1,6 +1,6 @@
 /*
  * Content placed inside the timed message box frame. Its loaded handler gives keyboard focus to
- * the element that raised the event.
+ * the element that raised the event, and its OK button closes the frame.
  */
 using System.Windows;
 using System.Windows.Controls;
@@ -26,6 +26,15 @@ namespace IxbeRia.AIM
             {
                 el.Focus();
             }
+        }
+
+        /// <summary>
+        /// The frame is an AimTimedMessageBoxFrame, not the WindowFrame that OnCloseWindow looks
+        /// for, so OK closes the window that holds this content.
+        /// </summary>
+        private void OnOk(object sender, RoutedEventArgs e)
+        {
+            Window.GetWindow(this).Close();
         }
     }
 }
