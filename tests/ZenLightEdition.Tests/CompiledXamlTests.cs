@@ -109,5 +109,14 @@ namespace ZenLightEdition.Tests
             Assert.Contains("/ZenLightEdition;Component/windows/DummyStartup.xaml", uris);
             Assert.DoesNotContain(uris, uri => !compiled.Contains(BuiltProgram.BamlName(uri)));
         }
+
+        [Fact]
+        public void TheThemeThatInitializeMergesHoldsTheTextBoxStyle()
+        {
+            string theme = System.Text.Encoding.UTF8.GetString(BuiltProgram.Baml("src/resources/themes/obbeviktheme.baml"));
+
+            Assert.Contains("IxbeRia.Resources.Themes.ObbevikTheme", BuiltProgram.StringLiterals());
+            Assert.Contains("ObbevikTextBoxStyle", theme);
+        }
     }
 }

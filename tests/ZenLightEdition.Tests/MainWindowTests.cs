@@ -22,5 +22,16 @@ namespace ZenLightEdition.Tests
                 Assert.Contains(command, menu);
             }
         }
+
+        [Fact]
+        public void ContainerSettingsBindTheSettingsTheViewMenuSwitches()
+        {
+            string settings = Encoding.UTF8.GetString(BuiltProgram.Baml("src/controls/containersettingscontrol.baml"));
+
+            foreach (string property in new[] { "DocumentsContainers", "ContainerCount", "AutoContainerMode", "ThumbnailPreviewMode", "ViewOptionsAreaMode" })
+            {
+                Assert.Contains(property, settings);
+            }
+        }
     }
 }

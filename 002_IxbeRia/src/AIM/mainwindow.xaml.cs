@@ -1119,10 +1119,13 @@ namespace IxbeRia.AIM
         /// <summary>
         /// Runs ArrangeAfterProfileChanged and traces how long it took. It then restores the global
         /// "show all" mode and refreshes the view check boxes. The cast in the tab loop needs every
-        /// tab item to be a ObbevikTabItem.
+        /// tab item to be a ObbevikTabItem. While InitializeComponent is still building the window
+        /// it does nothing; MainWindowInitialized applies the profile once the window is built.
         /// </summary>
         public void AllSettingsFromUserProfile()
         {
+            if (toolAreaTabControl == null)
+                return;
             int iTabIndex = 0;
             MeasTime moduleMeasTimeI = new MeasTime();
             ArrangeAfterProfileChanged();
