@@ -35,6 +35,6 @@ namespace ZenLightEditionImageViewer.Interop
         [DispId(15)]
         void ToAcqisitionParameters([MarshalAs(UnmanagedType.IUnknown), In] object AcquisitionController);
         [DispId(0x10)]
-        void GetSpectraList([MarshalAs(UnmanagedType.IUnknown), In] ref object ppSpectraList);
+        void GetSpectraList([MarshalAs(UnmanagedType.IUnknown), In, Out] ref object ppSpectraList);
     }
 }

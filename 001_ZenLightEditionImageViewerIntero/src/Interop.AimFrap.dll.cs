@@ -133,7 +133,7 @@ namespace ZenLightEditionImageViewer.Interop
         /// hand back the list object through the argument.
         /// </summary>
         [MethodImpl(MethodImplOptions.InternalCall), DispId(0x10)]
-        public virtual extern void GetSpectraList([MarshalAs(UnmanagedType.IUnknown), In] ref object ppSpectraList);
+        public virtual extern void GetSpectraList([MarshalAs(UnmanagedType.IUnknown), In, Out] ref object ppSpectraList);
     }
 
     /// <summary>
