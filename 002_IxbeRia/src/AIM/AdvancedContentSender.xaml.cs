@@ -70,6 +70,7 @@ namespace IxbeRia.AIM
         
         protected override void OnPropertyChanged(DependencyPropertyChangedEventArgs e)
         {
+            base.OnPropertyChanged(e);
             // Visibility changes trigger a re-read, so the value is current when the control is
             // shown again.
             if (e.Property.Name == "Visibility")
