@@ -93,8 +93,8 @@ namespace IxbeRia.AIM
         /// Brightness and Contrast are read as percentages (times 0.01); a value of 50 for both
         /// gives the line y = x before gamma is applied.
         /// </summary>
-        public static readonly DependencyProperty BrightnessProperty = DependencyProperty.Register("Brightness", typeof(double), typeof(AimBrightnessContrastGamma), new UIPropertyMetadata(0.5, StyleChanged));
-        public static readonly DependencyProperty ContrastProperty = DependencyProperty.Register("Contrast", typeof(double), typeof(AimBrightnessContrastGamma), new UIPropertyMetadata(0.5, StyleChanged));
+        public static readonly DependencyProperty BrightnessProperty = DependencyProperty.Register("Brightness", typeof(double), typeof(AimBrightnessContrastGamma), new UIPropertyMetadata(50.0, StyleChanged));
+        public static readonly DependencyProperty ContrastProperty = DependencyProperty.Register("Contrast", typeof(double), typeof(AimBrightnessContrastGamma), new UIPropertyMetadata(50.0, StyleChanged));
         public static readonly DependencyProperty GammaProperty = DependencyProperty.Register("Gamma", typeof(double), typeof(AimBrightnessContrastGamma), new UIPropertyMetadata(1.0, StyleChanged));
         public static readonly DependencyProperty EditableProperty = DependencyProperty.Register("Editable", typeof(bool), typeof(AimBrightnessContrastGamma), new UIPropertyMetadata(false, StyleChanged));
         public static readonly DependencyProperty BorderSizeProperty = DependencyProperty.Register("BorderSize", typeof(int), typeof(AimBrightnessContrastGamma), new UIPropertyMetadata(0, StyleChanged));
@@ -374,7 +374,7 @@ namespace IxbeRia.AIM
             // The current slope and intercept are mapped as in DrawPolygon; the middle handle
             // keeps this slope.
             contrast = Contrast * 0.01;
-            if (contrast > 0.995)
+            if (contrast > 0.9995)
             {
                 contrast = 10000;
             }
