@@ -285,7 +285,13 @@ namespace IxbeRia.AIM
       /// </summary>
       private static void StyleChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
       {
-         ((AimConfigSelectPopupControl)d).UpdateStyle(e.Property.Name);
+         AimConfigSelectPopupControl control = (AimConfigSelectPopupControl)d;
+         ObservableCollection<string> oldList = e.OldValue as ObservableCollection<string>;
+         if ((oldList != null) && (e.Property == FullStringListProperty))
+            oldList.CollectionChanged -= new NotifyCollectionChangedEventHandler(control.FullStringList_CollectionChanged);
+         if ((oldList != null) && (e.Property == RecentStringListProperty))
+            oldList.CollectionChanged -= new NotifyCollectionChangedEventHandler(control.RecentStringList_CollectionChanged);
+         control.UpdateStyle(e.Property.Name);
 
       }
       /// <summary>
@@ -299,11 +305,11 @@ namespace IxbeRia.AIM
             // When a new string collection is assigned, its CollectionChanged is subscribed so
             // later additions and removals also rebuild the lists. FullList and RecentList are not
             // watched this way, so changes inside them show only at the next rebuild.
-            if (Name == "FullStringList")
+            if ((Name == "FullStringList") && (FullStringList != null))
             {
                FullStringList.CollectionChanged += new NotifyCollectionChangedEventHandler(FullStringList_CollectionChanged);
             }
-            if (Name == "RecentStringList")
+            if ((Name == "RecentStringList") && (RecentStringList != null))
             {
                RecentStringList.CollectionChanged += new NotifyCollectionChangedEventHandler(RecentStringList_CollectionChanged);
             }
@@ -410,7 +416,7 @@ namespace IxbeRia.AIM
          {
             foreach (string recentItem in RecentStringList)
             {
-               if (FullStringList.Contains(recentItem))
+               if ((FullStringList != null) && FullStringList.Contains(recentItem))
                {
                   recentItems.Add(recentItem);
                }
