@@ -80,6 +80,15 @@ namespace IxbeRia.AIM
 		public AimExperimentTree()
 		{
 			InitializeComponent();
+			Unloaded += OnControlUnloaded;
+		}
+
+		private void OnControlUnloaded(object sender, RoutedEventArgs e)
+		{
+			if ((Application.Current != null) && (Application.Current.MainWindow != null))
+			{
+				Application.Current.MainWindow.Closing -= new System.ComponentModel.CancelEventHandler(MainWindow_Closing);
+			}
 		}
 		/// <summary>
 		/// Recurses through realized containers only, so items whose container is not generated yet
