@@ -31,6 +31,12 @@ namespace IxbeRia.AIM
             this.Loaded += new RoutedEventHandler(AimTimedMessageBoxFrame_Loaded);
             this.Owner.SizeChanged += new SizeChangedEventHandler(Owner_SizeChanged);
             this.Owner.LocationChanged += new EventHandler(Owner_LocationChanged);
+            Window owner = this.Owner;
+            this.Closed += delegate(object sender, EventArgs e)
+            {
+                owner.SizeChanged -= new SizeChangedEventHandler(Owner_SizeChanged);
+                owner.LocationChanged -= new EventHandler(Owner_LocationChanged);
+            };
 
             // Placing the window before base.Show lets it appear at its spot. ActualWidth and
             // ActualHeight may still be zero before the first layout, so the Loaded handler places
