@@ -226,7 +226,7 @@ namespace IxbeRia.AIM
                     int columnNum = AimApplication.Current.CurrentUserProfile.GetInt(MakeProfileName(block.ViewSource),
                                 "TabColumn", block.DefaultColumn);
                     // Moves the block left until its column exists and fits, where column n needs
-                    // (n+1) times the Panel(0) width. Example: control 1000 wide, panel 455, saved
+                    // (n+1) times the 455 column width. Example: control 1000 wide, panel 455, saved
                     // column 2: 3 × 455 = 1365 > 1000 gives 1, and 2 × 455 = 910 ≤ 1000 keeps 1. A
                     // negative number is left as is, Column returns null for it, and the block is
                     // skipped.
@@ -234,7 +234,7 @@ namespace IxbeRia.AIM
                     {
                         if (this.Column(columnNum) == null) { --columnNum; continue; }
                         if (this.Column(0) == null) { --columnNum; continue; }
-                        if (this.Panel(0).ActualWidth * (columnNum + 1) > this.ActualWidth) { --columnNum; continue; }
+                        if (455.0 * (columnNum + 1) > this.ActualWidth) { --columnNum; continue; }
                         break; 
                     }
 
