@@ -221,7 +221,18 @@ namespace IxbeRia.AIM
         }
       }
 
-      DisposeChildren(this.tabItemList[tabItemindex]);
+      TabItem removedTabItem = this.tabItemList[tabItemindex];
+      if (removedTabItem != null)
+      {
+        DependencyObject removedContent = removedTabItem.Content as DependencyObject;
+        removedTabItem.Content = null;
+        DisposeChildren(removedContent);
+        if (removedContent is IDisposable)
+        {
+          (removedContent as IDisposable).Dispose();
+        }
+      }
+      DisposeChildren(removedTabItem);
       this.tabItemList[tabItemindex] = null;
     }
 
