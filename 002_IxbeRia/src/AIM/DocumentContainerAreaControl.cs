@@ -448,12 +448,20 @@ namespace IxbeRia.AIM
             }
             else if (e.Action == NotifyCollectionChangedAction.Reset)
             {
-                // A reset only empties each container's list; no Dispose calls, view block refresh
-                // or view options update happen on this path.
+                // A reset empties each container's list, disposes every wrapper and refreshes the
+                // view blocks and view options layout.
                 for (i = 0; this.Container(i) != null; i++)
                 {
-                    ProviderCollection(i).Clear();
+                    list = ProviderCollection(i);
+                    for (iItem = list.Count - 1; iItem >= 0; iItem--)
+                    {
+                        item = list[iItem];
+                        list.Remove(item);
+                        item.Dispose();
+                    }
                 }
+                this.UpdateViewBlocks();
+                this.UpdateViewOptionsAreaMode();
             }
         }
         /// <summary>
@@ -1089,7 +1097,7 @@ namespace IxbeRia.AIM
         }
 
         /// <summary>
-        /// Visibility given to enabled block areas and, in Single mode, to splitters; disabled ones
+        /// Visibility given to enabled block areas and, in Multi mode, to splitters; disabled ones
         /// are always Collapsed, whatever this value is.
         /// </summary>
         public Visibility ViewOptionsVisibility
@@ -1144,8 +1152,8 @@ namespace IxbeRia.AIM
             AimViewerBlockAreaControl control;
             FrameworkElement element;
 
-            // Single mode shows every block area that has items under its own container.
-            if (ViewOptionsAreaMode == ViewOptionsAreaMode.Single)
+            // Multi mode shows every block area that has items under its own container.
+            if (ViewOptionsAreaMode == ViewOptionsAreaMode.Multi)
             {
                 for (int i = 0; (control = ViewerBlocks(i)) != null; i++)
                 {
