@@ -339,6 +339,11 @@ namespace IxbeRia.AIM
                     {
                         fadeOutStoryboard.Children.Clear();
 
+                        if (!galleryEnabled)
+                        {
+                            return;
+                        }
+
                         mainBorder.Opacity = 0;
                         mainBorder.Visibility = Visibility.Hidden;
 
@@ -444,7 +449,7 @@ namespace IxbeRia.AIM
                     }
                     else if (menuItem.Command.Equals(DocumentContainerAreaControl.ContainerCount1Command))
                     {
-                        menuItem.IsChecked = ThumbnailPreviewMode == IxbeRia.Controls.ThumbnailPreviewMode.Large;
+                        menuItem.IsChecked = false;
                     }
 
                     // For the ContainerCount1 command, this later assignment overrides the one
