@@ -380,6 +380,7 @@ namespace IxbeRia.AIM
 
         protected override void OnRenderSizeChanged(SizeChangedInfo sizeInfo)
         {
+            base.OnRenderSizeChanged(sizeInfo);
             // After a resize the bar values are also taken from the table.
             UpdateScollbars(true);
         }
