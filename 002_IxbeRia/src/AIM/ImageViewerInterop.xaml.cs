@@ -221,6 +221,7 @@ namespace IxbeRia.AIM
         /// the viewer come from viewerGrid's actual size.
         /// </summary>
         protected override void OnRenderSizeChanged(SizeChangedInfo sizeInfo) {
+            base.OnRenderSizeChanged(sizeInfo);
             UpdateScollbars();
         }
 

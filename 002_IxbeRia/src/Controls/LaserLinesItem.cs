@@ -72,6 +72,7 @@ namespace IxbeRia.Controls
     }
     protected override void OnRenderSizeChanged(SizeChangedInfo sizeInfo)
     {
+      base.OnRenderSizeChanged(sizeInfo);
       CalcPosition();
     }
     public double LaserLine
