@@ -78,6 +78,10 @@ namespace IxbeRia.AIM
         // Private properties
         bool bWindowsRestored = false;
         /// <summary>
+        /// The tool tab that Init selected from the profile, or null if none was restored.
+        /// </summary>
+        TabItem restoredToolAreaTab = null;
+        /// <summary>
         /// Makes sure the hover and click handlers are added to dataAreaGrid only once, even though
         /// CollapseDataArea runs on every collapse.
         /// </summary>
@@ -119,7 +123,7 @@ namespace IxbeRia.AIM
             // select tool tab as default
             mainWindow.toolAreaTabControl.SelectedIndex = 1;     // image capturing tab for ZEN Lite
             // The first tab is selected only while the component is being initialized; the
-            // constructor selects the first tab (index 0) at its end.
+            // constructor selects the first tab (index 0) at its end unless a saved tab was restored.
             Trace.WriteLine(moduleMeasTimeI.StopMessage(1, "MainWindow"));
 
             MeasTime moduleMeasTimeII = new MeasTime();
@@ -185,7 +189,10 @@ namespace IxbeRia.AIM
             // target control does and can swallow it.
             Mouse.AddPreviewMouseDownHandler(this, new MouseButtonEventHandler(OnMouseLeftButtonDown));
             // select manual tab as default
-            mainWindow.toolAreaTabControl.SelectedIndex = 0;     // manual tab
+            if (restoredToolAreaTab != null)
+                mainWindow.toolAreaTabControl.SelectedItem = restoredToolAreaTab;
+            else
+                mainWindow.toolAreaTabControl.SelectedIndex = 0;     // manual tab
 
            
         }
@@ -1399,6 +1406,7 @@ namespace IxbeRia.AIM
                     if (String.Compare(ti.Name, selectedToolAreaTabProfile, true) == 0)
                     {
                         toolAreaTabControl.SelectedItem = ti;
+                        restoredToolAreaTab = ti;
                         break;
                     }
                 }
