@@ -158,10 +158,10 @@ namespace IxbeRia.App
         /// </summary>
         public string StringValue
         {
-            // The setter stores the string itself, so afterwards Value holds a string even where
-            // it held a bool.
+            // The setter stores the string itself unless Value already holds a bool, which it
+            // keeps.
             get { return ObbevikConverters.ObjectToString(this.value,""); }
-            set { this.value = value; }
+            set { if (!(this.value is bool)) this.value = value; }
         }
 
         /// <summary>
@@ -358,8 +358,8 @@ namespace IxbeRia.App
                     }
                 }
 
-                // The entry is added before its types are scanned, so it stays cached even when
-                // GetTypes fails and the catch leaves its lists empty.
+                // The entry is added before its types are scanned; if GetTypes fails, the catch
+                // removes it again so the assembly is reflected anew on the next parse.
                 AssemblyAttributeInformation assemblyAttributeInformation = new AssemblyAttributeInformation(key, guid);
                 assemblyAttributeInformationCollection.Add(assemblyAttributeInformation);
 
@@ -410,6 +410,7 @@ namespace IxbeRia.App
                 }
                 catch (ReflectionTypeLoadException)
                 {
+                    assemblyAttributeInformationCollection.Remove(key);
                 }
             }
 
@@ -566,9 +567,9 @@ namespace IxbeRia.App
                 for (int j = 0; j < assemblyAttributeInformation.DocumentAttributes.Count; j++)
                 {
                     typeInformation = assemblyAttributeInformation.DocumentAttributes[j];
-                    if (documentAttributeCollection.Contains(typeInformation))
+                    if (documentAttributeCollection.Contains(typeInformation.Type))
                     {
-                        documentAttributeCollection.Remove(typeInformation);
+                        documentAttributeCollection.Remove(typeInformation.Type);
                     }
                     documentAttributeCollection.Add(typeInformation);
                 }
