@@ -337,6 +337,20 @@ namespace IxbeRia.App
 
         public EventHelper eventHelper = new EventHelper();
 
+        private static System.Windows.Forms.Control helpParent;
+
+        private static System.Windows.Forms.Control HelpParent
+        {
+            get
+            {
+                if (helpParent == null)
+                {
+                    helpParent = new System.Windows.Forms.Control();
+                }
+                return helpParent;
+            }
+        }
+
         // ************
 
         public static ObbevikApplication Current
@@ -409,11 +423,11 @@ namespace IxbeRia.App
           {
             // A leading HelpID: prefix (7 characters) is stripped, so HelpID:Intro becomes Intro.
             if (helpID.IndexOf("HelpID:") == 0) helpID = helpID.Substring(7);
-            // A new Windows Forms control is passed as the parent. Without a help ID, the file
+            // A shared Windows Forms control is passed as the parent. Without a help ID, the file
             // opens at its default page.
-            System.Windows.Forms.Help.ShowHelp(new System.Windows.Forms.Control(), HelpFileName, System.Windows.Forms.HelpNavigator.Topic, helpID);
+            System.Windows.Forms.Help.ShowHelp(HelpParent, HelpFileName, System.Windows.Forms.HelpNavigator.Topic, helpID);
           }
-          else System.Windows.Forms.Help.ShowHelp(new System.Windows.Forms.Control(), HelpFileName);
+          else System.Windows.Forms.Help.ShowHelp(HelpParent, HelpFileName);
         }
 
         //-------------------------------------------------------
