@@ -72,9 +72,9 @@ namespace IxbeRia.App
     /// Actual profile read from listbox selection -->
     public string CurrentProfile
     {
-      // Always records the name in the recent list, even if it is unchanged or empty, and then
-      // notifies all bindings; CurrentProfileString shares the field but ignores empty or
-      // unchanged names and never raises PropertyChanged.
+      // Records any non-empty name in the recent list, even if it is unchanged, and then notifies
+      // all bindings; CurrentProfileString shares the field but ignores empty or unchanged names
+      // and never raises PropertyChanged.
       set
       {
         currentProfile = value;
@@ -193,7 +193,7 @@ namespace IxbeRia.App
     /// <returns></returns>
     private bool SetRecentSetting(string pName)
     {
-      if (recentConfigs == null)
+      if (recentConfigs == null || string.IsNullOrEmpty(pName))
         return true;
 
       // Moves the name to the front: every existing copy is removed, walking backward so RemoveAt
@@ -266,10 +266,10 @@ namespace IxbeRia.App
       ObbevikApplication.Current.Profile.Set("Profiles", "LastProfile", str);
       ObbevikApplication.Current.Profile.Save();
 
-      str = Path.Combine(userDataPath, str + ".xml");
-
       if (str == "" || str == null)
         return false;
+
+      str = Path.Combine(userDataPath, str + ".xml");
 
       if (!File.Exists(str))
       {
@@ -325,7 +325,7 @@ namespace IxbeRia.App
       if (Directory.Exists(userDataPath) == false)
         Directory.CreateDirectory(userDataPath);
 
-      if (tmpCurrentProfile == "" || tmpCurrentProfile == null)
+      if (lastCurrentProfile == "" || lastCurrentProfile == null)
       {
 
         return false;
@@ -373,12 +373,12 @@ namespace IxbeRia.App
       string str = DeleteProfileString;
 
 
-      str = Path.Combine(userDataPath, str + ".xml");
-
       if (str == "" || str == null)
       {
         return false;
       }
+
+      str = Path.Combine(userDataPath, str + ".xml");
 
       if (File.Exists(str))
       {
@@ -431,11 +431,9 @@ namespace IxbeRia.App
         foreach (string fileFullName in fileList)
         {
           fileName = Path.GetFileName(fileFullName);
-          // The scan stops and returns false at the first file whose extension is not exactly
-          // .xml, leaving Profiles with only the names added so far and skipping the reassignment
-          // of the current name.
-          if (Path.GetExtension(fileFullName) != ".xml")
-            return false;
+          // Files whose extension is not .xml, in any letter case, are skipped.
+          if (!string.Equals(Path.GetExtension(fileFullName), ".xml", StringComparison.OrdinalIgnoreCase))
+            continue;
 
           // Drops the four characters of .xml; for example Demo.xml gives Demo.
           fileName = fileName.Substring(0, fileName.Length - 4);
