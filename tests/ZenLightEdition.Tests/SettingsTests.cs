@@ -93,5 +93,16 @@ namespace ZenLightEdition.Tests
 
             Assert.True(System.IO.File.Exists(File("new.xml")));
         }
+
+        [Fact]
+        public void ProfileLoadOfAFileInUseFailsInsteadOfKeepingDefaults()
+        {
+            new Profile().Load(File("Profile.xml"));
+
+            using (new FileStream(File("Profile.xml"), FileMode.Open, FileAccess.ReadWrite, FileShare.None))
+            {
+                Assert.Throws<IOException>(() => new Profile().Load(File("Profile.xml")));
+            }
+        }
     }
 }

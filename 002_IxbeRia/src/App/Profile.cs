@@ -89,8 +89,8 @@ namespace IxbeRia.App
 
     /// <summary>
     /// A missing file is created from the current tree, while an existing one is merged into the
-    /// tree already held, so loading two files combines their entries. Only IOException is
-    /// swallowed; other exceptions reach the caller.
+    /// tree already held, so loading two files combines their entries. An IOException is
+    /// swallowed only when creating a missing file; other exceptions reach the caller.
     /// </summary>
     public void Load(string file)
     {
@@ -108,6 +108,8 @@ namespace IxbeRia.App
       }
       catch (IOException)
       {
+        if (File.Exists(fileName))
+          throw;
       }
     }
 
