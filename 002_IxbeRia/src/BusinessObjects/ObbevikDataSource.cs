@@ -77,7 +77,12 @@ namespace IxbeRia.BusinessObjects
         public bool IsEnabled
         {
             get { return this.isEnabled; }
-            set { this.isEnabled = value; FireChanged("IsEnabled"); }
+            set
+            {
+                this.isEnabled = value; FireChanged("IsEnabled");
+                if ( CanExecuteChanged != null )
+                    CanExecuteChanged( this, EventArgs.Empty );
+            }
         }
 
         // bool IsVisible
