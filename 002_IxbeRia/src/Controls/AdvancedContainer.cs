@@ -27,6 +27,19 @@ namespace IxbeRia.Controls
         public AdvancedContainer()
         {
             ObbevikApplication.Current.eventHelper.GlobalAdvancedMode += eventHelper_GlobalAdvancedMode;
+            Loaded += AdvancedContainer_Loaded;
+            Unloaded += AdvancedContainer_Unloaded;
+        }
+
+        private void AdvancedContainer_Loaded(object sender, RoutedEventArgs e)
+        {
+            ObbevikApplication.Current.eventHelper.GlobalAdvancedMode -= eventHelper_GlobalAdvancedMode;
+            ObbevikApplication.Current.eventHelper.GlobalAdvancedMode += eventHelper_GlobalAdvancedMode;
+        }
+
+        private void AdvancedContainer_Unloaded(object sender, RoutedEventArgs e)
+        {
+            ObbevikApplication.Current.eventHelper.GlobalAdvancedMode -= eventHelper_GlobalAdvancedMode;
         }
 
         /// <summary>
