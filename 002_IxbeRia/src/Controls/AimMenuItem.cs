@@ -52,6 +52,8 @@ namespace IxbeRia.Controls
 		/// </summary>
 		RoutedCommand command;
 
+		private bool commandBindingRegistered;
+
 		public AimMenuItem()
 		{
 			command = new RoutedCommand("AimMenuItem", typeof(ObbevikApplication));
@@ -104,6 +106,7 @@ namespace IxbeRia.Controls
 
 			// Any other gesture runs the item's own Command with the routed parameter.
 			Command.Execute(e.Parameter);
+			e.Handled = true;
 		}
 
 		public void CanExecuteCommand(object sender, CanExecuteRoutedEventArgs e)
@@ -143,12 +146,16 @@ namespace IxbeRia.Controls
 						command.InputGestures.Add(kg);
 					}
 
-					CommandBinding b = new CommandBinding(command);
-					b.Executed += new ExecutedRoutedEventHandler(CommandExecuted);
-					b.CanExecute += new CanExecuteRoutedEventHandler(CanExecuteCommand);
-					// Registered on the Window class, so the shortcut applies in every window;
-					// each call adds another binding for this command.
-					CommandManager.RegisterClassCommandBinding(typeof(Window), b);
+					if (!commandBindingRegistered)
+					{
+						CommandBinding b = new CommandBinding(command);
+						b.Executed += new ExecutedRoutedEventHandler(CommandExecuted);
+						b.CanExecute += new CanExecuteRoutedEventHandler(CanExecuteCommand);
+						// Registered on the Window class, so the shortcut applies in every window;
+						// only one binding is added for this command.
+						CommandManager.RegisterClassCommandBinding(typeof(Window), b);
+						commandBindingRegistered = true;
+					}
 				}
 			}
 
