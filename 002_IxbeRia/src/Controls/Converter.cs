@@ -37,6 +37,7 @@ namespace IxbeRia.Controls
                 {
                     return "NaN";
                 }
+                value = (int)(double)value;
             }
             UserControl shape = null;
             // A code that matches no case leaves shape null, and null is what the converter then
