@@ -533,8 +533,8 @@ namespace IxbeRia.Controls
                 double[] fy=new double[iRange];
                
                 // Each pass handles one piece from i up to, but excluding, ii, and the next pass
-                // starts at ii + 1. Without SplitAscendingParts a single pass covers every point.
-                for (i= 0; i< iRange; i=ii + 1)
+                // starts at ii. Without SplitAscendingParts a single pass covers every point.
+                for (i= 0; i< iRange; i=ii)
                 {
                     if (SplitAscendingParts)
                     {
@@ -590,12 +590,12 @@ namespace IxbeRia.Controls
                     Polyline polyline = new Polyline();
                     polyline.Points = new PointCollection();
                     // Uses every sample except the last, and the stroke then ends exactly on the
-                    // final data point NormPoints[iRange - 1].
+                    // piece's last data point NormPoints[ii - 1].
                     for (cnt = 0; cnt < y2x.Length - 1; cnt++)
                     {
                         polyline.Points.Add(new Point(y2x[cnt], fyx[cnt]));
                     }
-                    polyline.Points.Add(new Point(NormPoints[iRange - 1].X, NormPoints[iRange - 1].Y));
+                    polyline.Points.Add(new Point(NormPoints[ii - 1].X, NormPoints[ii - 1].Y));
                     polyline.Stroke = Color;
                     polyline.StrokeThickness = StrokeThickness;
                     polyline.ClipToBounds = true;
@@ -608,7 +608,7 @@ namespace IxbeRia.Controls
                     // the point added on the next line is appended to both.
                     Polyline BackShadow = new Polyline();
                     BackShadow.Points = polyline.Points;
-                    BackShadow.Points.Add(new Point(NormPoints[iRange - 1].X, NormPoints[iRange - 1].Y));
+                    BackShadow.Points.Add(new Point(NormPoints[ii - 1].X, NormPoints[ii - 1].Y));
                     BackShadow.Stroke = new SolidColorBrush(System.Windows.Media.Color.FromArgb((byte)(1), (byte)(0), (byte)(0), (byte)(0)));
                     BackShadow.StrokeThickness = 5;
                     BackShadow.ClipToBounds = true;
@@ -892,7 +892,7 @@ namespace IxbeRia.Controls
                             {
                                 nextLeft = gripLeftLimit - 1;
                                 Canvas.SetLeft(gripParent.Children[k], nextLeft);
-                                NormPoints[k].X = nextLeft + 5; //Left Correction of 5 because 5 between all grip buttons
+                                NormPoints[k].X = nextLeft + 3; //Left Correction of 3 because grip buttons are placed 3 left of their point
                                 XValues[k] = ((double)(NormPoints[k].X - displayRect.Left)) *
                                                    (XMax - XMin) / (displayRect.Right - displayRect.Left) + XMin;
                                 gripLeftLimit = nextLeft;
@@ -917,15 +917,15 @@ namespace IxbeRia.Controls
                             {
                                     nextLeft = gripLeftLimit + 1;
                                     Canvas.SetLeft(gripParent.Children[k], nextLeft);
-                                    NormPoints[k].X = nextLeft + 5; //Left Correction of 5 because 5 between all grip buttons
+                                    NormPoints[k].X = nextLeft + 3; //Left Correction of 3 because grip buttons are placed 3 left of their point
                                     XValues[k] = ((double)(NormPoints[k].X - displayRect.Left)) *
                                                        (XMax - XMin) / (displayRect.Right - displayRect.Left) + XMin;
                                     gripLeftLimit = nextLeft;                              
                             }
                         }
                     }
-                    NormPoints[i].X = gripLeft + 5; //Left Correction of 5 because 5 between all grip buttons
-                    NormPoints[i].Y = gripTop + 5;  //Left Correction of 5 because 5 distance between all grip buttons
+                    NormPoints[i].X = gripLeft + 3; //Left Correction of 3 because grip buttons are placed 3 left of their point
+                    NormPoints[i].Y = gripTop + 3;  //Top Correction of 3 because grip buttons are placed 3 above their point
 
                     // Calculate X/Y values by normpoints
                     XValues[i] = ((double)(NormPoints[i].X - displayRect.Left)) *
@@ -941,12 +941,13 @@ namespace IxbeRia.Controls
                     Canvas.SetLeft(e.OriginalSource as Thumb, gripLeft);
                     Canvas.SetTop(e.OriginalSource as Thumb, gripTop);
 
-                    // Only the pixel positions change here; the end entries of YValues keep their
-                    // earlier values.
+                    // The end points take the pixel Y and the Y value of their inner neighbours.
                     if (BorderPointsRampMode)
                     {
                         NormPoints[0].Y = NormPoints[1].Y;
                         NormPoints[NormPoints.Length - 1].Y = NormPoints[NormPoints.Length - 2].Y;
+                        YValues[0] = YValues[1];
+                        YValues[YValues.Count - 1] = YValues[YValues.Count - 2];
                     }
                     
                     //Den Thumb ausschließen, da es hier lediglich umpmositioniert, aber nicht geändert wird
