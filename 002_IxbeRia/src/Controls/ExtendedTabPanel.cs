@@ -235,7 +235,7 @@ namespace IxbeRia.Controls
 					if (toolTip!=null && toolTip.Content is string ) {
 						menuItem.Header = toolTip.Content as String;
 					} else {
-						menuItem.Header = item.Header.ToString();
+						menuItem.Header = Convert.ToString(item.Header);
 					}
                     menuItem.Command = selectTabCommand;
                     menuItem.CommandParameter = item;
