@@ -514,6 +514,8 @@ namespace IxbeRia.Controls
                             GetVisualChildren()[index] = GetVisualChildren()[index + 1];
                             index++;
                         }
+                        GetVisualChildren()[index] = null;
+                        break;
                     }
                     else
                         index++;
