@@ -96,8 +96,9 @@ namespace IxbeRia.Controls
             DependencyProperty.Register("MinPositionY", typeof(int), typeof(ImageCutViewNavigationControl), new UIPropertyMetadata(0, PlaneXYZPositionChanged));
 
         /// <summary>
-        /// Unlike X and Y, Z is always counted down from MaxPositionZ, whatever the sign of the
-        /// normal's Z component, both when the control writes it and when it reads it back.
+        /// Like X and Y, Z is counted up from MinPositionZ when the normal's Z component is
+        /// positive and down from MaxPositionZ otherwise, both when the control writes it and when
+        /// it reads it back.
         /// </summary>
         public static readonly DependencyProperty PositionZProperty =
             DependencyProperty.Register("PositionZ", typeof(int), typeof(ImageCutViewNavigationControl), new UIPropertyMetadata(0, PlaneXYZPositionChanged));
@@ -918,9 +919,15 @@ namespace IxbeRia.Controls
                 temporary *= navigationControl.planeNormalVector.Y * navigationControl.planeNormalVector.Y;
                 sliderValue += temporary;
 
-                // Z is always counted from MaxPositionZ, matching the single formula
-                // SetCurrentPositionsXYZ uses for Z.
-                temporary = (double)(navigationControl.MaxPositionZ - navigationControl.PositionZ) / (double)(intervalZ);
+                // Z follows the same sign rule as X and Y, matching SetCurrentPositionsXYZ.
+                if (navigationControl.planeNormalVector.Z > 0)
+                {
+                    temporary = (double)(navigationControl.PositionZ - navigationControl.MinPositionZ) / (double)(intervalZ);
+                }
+                else
+                {
+                    temporary = (double)(navigationControl.MaxPositionZ - navigationControl.PositionZ) / (double)(intervalZ);
+                }
                 temporary *= navigationControl.planeNormalVector.Z * navigationControl.planeNormalVector.Z;
                 sliderValue += temporary;
 
@@ -1988,9 +1995,9 @@ namespace IxbeRia.Controls
 
             if (DoubleUtility.IsZero(planeNormalVector.X))
             {
-                // An axis the normal has no component on gets half its range width plus one,
-                // rounded up: for 0..100 that is Ceiling(51) = 51.
-                PositionX = (int)Math.Ceiling(((double)(MaxPositionX - MinPositionX) * 0.5f) + 1);
+                // An axis the normal has no component on gets Min plus half its range width plus
+                // one, rounded up: for 0..100 that is Ceiling(51) = 51.
+                PositionX = (int)Math.Ceiling(MinPositionX + ((double)(MaxPositionX - MinPositionX) * 0.5f) + 1);
             }
             else if (planeNormalVector.X > 0)
             {
@@ -2006,7 +2013,7 @@ namespace IxbeRia.Controls
 
             if (DoubleUtility.IsZero(planeNormalVector.Y))
             {
-                PositionY = (int)Math.Ceiling(((double)(MaxPositionY - MinPositionY) * 0.5f) + 1);
+                PositionY = (int)Math.Ceiling(MinPositionY + ((double)(MaxPositionY - MinPositionY) * 0.5f) + 1);
             }
             else if (planeNormalVector.Y > 0)
             {
@@ -2020,12 +2027,16 @@ namespace IxbeRia.Controls
 
             if (DoubleUtility.IsZero(planeNormalVector.Z))
             {
-                PositionZ = (int)Math.Ceiling(((double)(MaxPositionZ - MinPositionZ) * 0.5f) + 1);
+                PositionZ = (int)Math.Ceiling(MinPositionZ + ((double)(MaxPositionZ - MinPositionZ) * 0.5f) + 1);
+            }
+            else if (planeNormalVector.Z > 0)
+            {
+                PositionZ = (int)Math.Ceiling(MinPositionZ + (slider.Value + 0.5f) * (MaxPositionZ - MinPositionZ));
             }
             else
             {
-                // Z has only the count-down form, so with the default normal (0,0,-1) and slider 0
-                // on a 0..100 range PositionZ becomes Ceiling(100 - 0.5 × 100) = 50.
+                // A negative Z counts down from Max, so with the default normal (0,0,-1) and slider
+                // 0 on a 0..100 range PositionZ becomes Ceiling(100 - 0.5 × 100) = 50.
                 PositionZ = (int)Math.Ceiling(MaxPositionZ - (slider.Value + 0.5f) * (MaxPositionZ - MinPositionZ));
             }
 
