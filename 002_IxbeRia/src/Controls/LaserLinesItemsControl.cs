@@ -159,9 +159,9 @@ namespace IxbeRia.Controls
       }
     }
     /// <summary>
-    /// A match returns only from the current level of recursion. Siblings after a matching child
-    /// are skipped, while other branches higher up are still searched. A null start, when no
-    /// TreeViewItem ancestor exists, does nothing.
+    /// A match is not searched further below. Siblings after a matching child and other branches
+    /// higher up are still searched. A null start, when no TreeViewItem ancestor exists, does
+    /// nothing.
     /// </summary>
     public void EnumVisual1(Visual myVisual, NotifyCollectionChangedEventArgs e)
     {
@@ -175,7 +175,7 @@ namespace IxbeRia.Controls
         if (childVisual is LaserLinesItemsControl && (childVisual as LaserLinesItemsControl).Name == "")
         {
           (childVisual as LaserLinesItemsControl).GetLaserLinesFromParent();
-          return;
+          continue;
         }
         EnumVisual1(childVisual, e);
       }
