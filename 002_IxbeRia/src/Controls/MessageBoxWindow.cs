@@ -67,7 +67,9 @@ namespace IxbeRia.Controls
 			ResizeMode = ResizeMode.NoResize;
 			// Combined with WindowStartupLocation CenterOwner in the markup, this centres the
 			// dialog over the main window.
-			Owner = System.Windows.Application.Current.MainWindow;
+			Window mainWindow = System.Windows.Application.Current.MainWindow;
+			if (mainWindow != this)
+				Owner = mainWindow;
 
 			this.Loaded += new System.Windows.RoutedEventHandler(MessageBoxWindow_Loaded);
 		}
