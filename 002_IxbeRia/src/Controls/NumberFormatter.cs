@@ -13,7 +13,7 @@ namespace IxbeRia.Controls
 		public object Convert(object value, Type targetType, object parameter, System.Globalization.CultureInfo culture)
 		{
             // Values that cannot become a double are shown as they are.
-            try{ return System.Convert.ToDouble(value).ToString(parameter as string); }
+            try{ return System.Convert.ToDouble(value).ToString(parameter as string, new System.Globalization.CultureInfo("en-US")); }
             catch { }
             return value;
 		}
@@ -22,7 +22,7 @@ namespace IxbeRia.Controls
         {
             double val = 0;
             // Text that cannot be parsed gives null.
-            if (Double.TryParse(value.ToString(), System.Globalization.NumberStyles.Float, new System.Globalization.CultureInfo("en-US"), out val))
+            if (Double.TryParse(value.ToString(), System.Globalization.NumberStyles.Float | System.Globalization.NumberStyles.AllowThousands, new System.Globalization.CultureInfo("en-US"), out val))
                 return val;
             return null;
 		}
