@@ -180,6 +180,10 @@ namespace IxbeRia.Controls
             // Canvas Y grows downward, so it is flipped to make y positive above the center.
             double y = canvas.Height / 2 - Mouse.GetPosition(canvas).Y;
             double z = Math.Sqrt(x * x + y * y);
+            if (z == 0)
+            {
+                return;
+            }
             double factor = canvas.Width / 2 / z;
             // factor of similar triangles
             x = factor * x;
@@ -192,10 +196,9 @@ namespace IxbeRia.Controls
         }
 
         /// <summary>
-        /// Moves the first thumb and line to the projected pointer. It then redraws the
-        /// intermediate lines from the FirstAngle held before this event. After that it writes the
-        /// new FirstAngle and places the last thumb one step past the last drawn line, leaving
-        /// NumberOfViews as it is.
+        /// Moves the first thumb and line to the projected pointer. It then writes the new
+        /// FirstAngle, redraws the intermediate lines from it and places the last thumb one step
+        /// past the last drawn line, leaving NumberOfViews as it is.
         /// </summary>
         public void OnLineDragDelta(object sender, DragDeltaEventArgs e)
         {
@@ -203,26 +206,26 @@ namespace IxbeRia.Controls
             Canvas.SetLeft(thumb, m_XPoint);
             Canvas.SetTop(thumb, m_YPoint);
             MoveLine(line, FirstDragPoint);
+            ReportFirstAngle();
             ClearLines();
             DrawLinesReduceAngle(FirstAngle, DifferenceAngle, NumberOfViews);
-            ReportFirstAngle();
             DrawLastLine();
             dragging = false;
         }
 
         /// <summary>
-        /// The sweep is measured before thumb2 moves, so it uses the thumb's position from the
-        /// previous drag event. The lines are then spread over that sweep and DifferenceAngle is
+        /// The sweep is measured after thumb2 moves, so it uses the thumb's position from this
+        /// drag event. The lines are then spread over that sweep and DifferenceAngle is
         /// rewritten, while FirstAngle is left unchanged.
         /// </summary>
         public void OnLineDragDelta2(object sender, DragDeltaEventArgs e)
         {
             dragging = true;
-            double anglebetween = GetAngleBetweenLines();
             ClearLines();
             Canvas.SetLeft(thumb2, m_XPoint);
             Canvas.SetTop(thumb2, m_YPoint);
             MoveLine(lastline, LastDragPoint);
+            double anglebetween = GetAngleBetweenLines();
             DrawLinesInAngleBetweenLines(anglebetween, DifferenceAngle, NumberOfViews);
             ReportDifferenceAngle();
             dragging = false;
@@ -323,11 +326,11 @@ namespace IxbeRia.Controls
             // An angle of exactly 0 resets both thumbs and both lines to FirstPoint.
             if (firstangle == 0)
             {
-                Canvas.SetLeft(thumb, FirstPoint.X);
-                Canvas.SetTop(thumb, FirstPoint.Y);
+                Canvas.SetLeft(thumb, FirstPoint.X - OFFSET);
+                Canvas.SetTop(thumb, FirstPoint.Y - OFFSET);
                 MoveLine(line, FirstPoint);
-                Canvas.SetLeft(thumb2, FirstPoint.X);
-                Canvas.SetTop(thumb2, FirstPoint.Y);
+                Canvas.SetLeft(thumb2, FirstPoint.X - OFFSET);
+                Canvas.SetTop(thumb2, FirstPoint.Y - OFFSET);
                 MoveLine(lastline, FirstPoint);
             }
 
@@ -480,8 +483,8 @@ namespace IxbeRia.Controls
         }
 
         /// <summary>
-        /// The sweep spans views - 1 steps, and adding the current step approximates views steps.
-        /// Example: sweep 90, step 30 and four views give (90 + 30) / 4 = 30, so lines are drawn at
+        /// The sweep spans views - 1 steps, so the step is the sweep divided by views - 1.
+        /// Example: sweep 90 and four views give 90 / 3 = 30, so lines are drawn at
         /// first + 30 and first + 60.
         /// </summary>
         private void DrawLinesInAngleBetweenLines(double anglebetweenlines, double differenceAngle, double numberOfViews)
@@ -492,7 +495,7 @@ namespace IxbeRia.Controls
             double cos;
             double x;
             double y;
-            differenceAngle = (anglebetweenlines + differenceAngle) / numberOfViews;
+            differenceAngle = anglebetweenlines / (numberOfViews - 1);
             for (int i = 0; i < numberOfViews - 2; i++)
             {
                 tempAngle = tempAngle + differenceAngle;
