@@ -257,7 +257,7 @@ namespace IxbeRia.Controls
 					break;
 
 				case "Text":
-					label.Content = this.text.ValueToString(Value);
+					label.Content = this.Text;
 					break;
 
 				case "FormattedValue":
