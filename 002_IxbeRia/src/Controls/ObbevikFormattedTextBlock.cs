@@ -62,13 +62,12 @@ namespace IxbeRia.Controls
 
 		private void FormatText()
 		{
-			// A null Text returns before LinePanel is cleared, so the previous rows stay on
-			// screen.
+			// LinePanel is cleared first, so a null Text leaves no rows on screen.
+			this.LinePanel.Children.Clear();
 			if (this.Text == null)
 			{
 				return;
 			}
-			this.LinePanel.Children.Clear();
 			Canvas actual = new Canvas();
 
 			actual.VerticalAlignment = VerticalAlignment.Top;
@@ -84,7 +83,7 @@ namespace IxbeRia.Controls
 				{
 					// Closes the row: the canvas takes the last block's left plus measured width
 					// and that block's height, then goes into LinePanel and a fresh canvas
-					// replaces it. A row reaches LinePanel only when a '\n' ends it.
+					// replaces it. A final row without '\n' is added the same way after the loop.
 					case '\n':
 						{
 							double lastCanvasWidth = 0;
@@ -109,8 +108,9 @@ namespace IxbeRia.Controls
 					// Parses the left column between this § and the next, with '.' as decimal
 					// point and truncated to a whole number. It then takes the run text up to the
 					// next '$'. With FontSize 12 and "§2§ab$10$", leftIndicies is 2, so the block
-					// starts 12 units past the previous block's left plus its explicit Width. A
-					// missing closing mark makes IndexOf return -1 and Substring throw.
+					// starts 12 units past the previous block's left plus its explicit Width, or its
+					// measured width when it has none. A missing closing mark makes IndexOf return -1
+					// and Substring throw.
 					case '\u00a7':
 						{
 							int leftIdx = this.Text.IndexOf('\u00a7', i + 1);
@@ -127,7 +127,8 @@ namespace IxbeRia.Controls
 								TextBlock prevBlock = actual.Children[actual.Children.Count - 1] as TextBlock;
 								if (prevBlock != null)
 								{
-									left = Canvas.GetLeft(prevBlock) + prevBlock.Width;
+									prevBlock.Measure(new Size(10000, 10000));
+									left = Canvas.GetLeft(prevBlock) + (double.IsNaN(prevBlock.Width) ? prevBlock.DesiredSize.Width : prevBlock.Width);
 								}
 							}
 							Canvas.SetLeft(block, left + leftIndicies * (this.FontSize / 2));
@@ -223,6 +224,14 @@ namespace IxbeRia.Controls
 				actual.Background = new System.Windows.Media.SolidColorBrush(System.Windows.Media.Colors.Transparent);
 				actual.Children.Add(block);
 				actual.Height = 20;
+			}
+			if (actual.Children.Count > 0)
+			{
+				TextBlock preBlock = actual.Children[actual.Children.Count - 1] as TextBlock;
+				preBlock.Measure(new Size(10000000, 10000000));
+				actual.Width = preBlock.DesiredSize.Width + Canvas.GetLeft(preBlock);
+				actual.Height = preBlock.DesiredSize.Height;
+				LinePanel.Children.Add(actual);
 			}
 		}
 	}
