@@ -221,6 +221,7 @@ namespace IxbeRia.Controls
                 // throws.
                 thePopup.Width = (PopuprelativeTo as FrameworkElement).ActualWidth + 2;
             }
+            base.OnDropDownOpened(e);
         }
 
         protected void OnSizeChanged(object sender, RoutedEventArgs e)
