@@ -103,7 +103,7 @@ namespace IxbeRia.Controls
                         {
                             for (int j = 0; j < TickValues.Count; j++)
                             {
-                                if (s.Value == 0 && TickValues.Count > 0)
+                                if (s.Value == 0 && TickValues.Count > 0 && TickValues[0] != 0)
                                 {
                                     s.Value = TickValues[0];
                                     break;
@@ -223,10 +223,10 @@ namespace IxbeRia.Controls
                 double value = 0;
                 int idx;
 
-                if (TickValues == null)
+                if (TickValues == null || TickValues.Count == 0)
                 {
                     // en-US makes the decimal separator a dot regardless of the user's culture.
-                    if (Double.TryParse(e.NewValue.ToString(), NumberStyles.Float, new CultureInfo("en-US"), out value))
+                    if (Double.TryParse(e.NewValue.ToString(new CultureInfo("en-US")), NumberStyles.Float, new CultureInfo("en-US"), out value))
                     {
                         FormattedValue = value.ToString(ValueFormat, new CultureInfo("en-US"));
                     }
@@ -250,7 +250,7 @@ namespace IxbeRia.Controls
                         idx = 0;
                     }
 
-                    if (Double.TryParse(TickValues[idx].ToString(), NumberStyles.Float, new CultureInfo("en-US"), out value))
+                    if (Double.TryParse(TickValues[idx].ToString(new CultureInfo("en-US")), NumberStyles.Float, new CultureInfo("en-US"), out value))
                     {
                         FormattedValue = TickValues[idx].ToString(ValueFormat);
                     }
