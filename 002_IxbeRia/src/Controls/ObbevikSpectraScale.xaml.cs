@@ -227,8 +227,8 @@ namespace IxbeRia.Controls
                                 if (TextTop)
                                 {
                                     y = posy;
-                                    if (textMax < y)
-                                        textMax = y;
+                                    if (textMax < y + textblock.DesiredSize.Height)
+                                        textMax = y + textblock.DesiredSize.Height;
                                 }
                                 else
                                 {
@@ -258,7 +258,7 @@ namespace IxbeRia.Controls
 
                                 // A label is added only when its margins lie within
                                 // pos..pos+width.
-                                if (textblock.Margin.Left >= pos && textblock.Margin.Right <= pos + width)
+                                if (textblock.Margin.Left >= pos && textblock.Margin.Right >= 0)
                                 {
                                     canvas.Children.Add(textblock);
                                 }
@@ -284,8 +284,7 @@ namespace IxbeRia.Controls
 
 
                 // With bottom labels, the band is cut so it ends at textMax, above the text. With
-                // top labels, the band starts at textMax, which stays at posy because every
-                // label's y equals posy.
+                // top labels, the band starts at textMax, below the text.
                 if (scalePosIndex == 0)
                 {
                     if (TextTop)
