@@ -203,7 +203,7 @@ namespace IxbeRia.Controls
           CombinedGeometry clipGeometry = new CombinedGeometry();
           // Exclude keeps the item's rectangle minus the overlap shape.
           clipGeometry.GeometryCombineMode = GeometryCombineMode.Exclude;
-          clipGeometry.Geometry1 = new RectangleGeometry(new Rect(0, 0, this.Width, this.ActualHeight));
+          clipGeometry.Geometry1 = new RectangleGeometry(new Rect(0, 0, this.ActualWidth, this.ActualHeight));
           // The transform is set on a copy, which leaves the property value unchanged; a frozen
           // geometry from a resource could not take a transform.
           Geometry overlapGeometry = NotSelectedClipGeometry.Clone();
