@@ -138,9 +138,10 @@ namespace IxbeRia.Controls
             // 4, so MinSelection becomes 2 and MaxSelection becomes 6.
             if (this.SelectionStart != this.MinSelection)
                 this.MinSelection = this.SelectionStart;
-            if (this.SelectionLength != this.MaxSelection)
+            if (this.MinSelection + this.SelectionLength != this.MaxSelection)
                 this.MaxSelection = this.MinSelection + this.SelectionLength;
             lockUpdateStyle = false;
+            base.OnSelectionChanged(e);
         }
 
         protected override void OnPropertyChanged(DependencyPropertyChangedEventArgs e)
