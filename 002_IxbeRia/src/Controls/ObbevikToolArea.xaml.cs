@@ -111,6 +111,7 @@ namespace IxbeRia.Controls
         public ObbevikToolArea()
         {
             InitializeComponent();
+            Unloaded += OnToolAreaUnloaded;
         }
         #endregion
 
@@ -184,7 +185,25 @@ namespace IxbeRia.Controls
                     {
                         if (element2 is ObbevikToolWindow)
                         {
+                            (element2 as ObbevikToolWindow).ToolWindowSizeChanged -= OnToolWindowSizeChanged;
                             (element2 as ObbevikToolWindow).ToolWindowSizeChanged += OnToolWindowSizeChanged;
+                        }
+                    }
+                }
+            }
+        }
+
+        private void OnToolAreaUnloaded(object sender, RoutedEventArgs e)
+        {
+            foreach (UIElement element in Items)
+            {
+                if (element is ObbevikToolGroup)
+                {
+                    foreach (UIElement element2 in (element as ObbevikToolGroup).Children)
+                    {
+                        if (element2 is ObbevikToolWindow)
+                        {
+                            (element2 as ObbevikToolWindow).ToolWindowSizeChanged -= OnToolWindowSizeChanged;
                         }
                     }
                 }
@@ -193,6 +212,13 @@ namespace IxbeRia.Controls
 
         public void OnToolWindowSizeChanged(object sender, EventArgs e)
         {
+            ObbevikToolWindow theSenderWindow = sender as ObbevikToolWindow;
+            if (theSenderWindow != null && !Items.Contains(theSenderWindow.Parent))
+            {
+                theSenderWindow.ToolWindowSizeChanged -= OnToolWindowSizeChanged;
+                return;
+            }
+
             if (!AutoSizeMode)
             {
                 return;
