@@ -188,6 +188,10 @@ namespace IxbeRia.Controls
                 }
                 index++;
             }
+            if (prev != null)
+            {
+                prev.Next = null;
+            }
         }
 
         /// <summary>
@@ -325,8 +329,8 @@ namespace IxbeRia.Controls
         /// Animates Width down after columns have been taken out of Children, from
         /// lastNumberColumns × width to Children.Count × width, with equal ease in and out.
         /// Example: 4 columns remembered and 3 now at width 380 give 1520 to 1140 over 1000 ms. A
-        /// call with bAnimated false only clears inAnimation, and a call on an empty panel only
-        /// sets the flag.
+        /// call with bAnimated false only clears inAnimation, and a call on an empty panel
+        /// clears both flags.
         /// </summary>
         void RemoveColumn(long lColumnsToRemove, long lMaxColumnsToRemove, bool bAnimated, bool withOpacity)
         {
@@ -347,6 +351,12 @@ namespace IxbeRia.Controls
 
             double factor = CalcParentScale();
             double blendfactor = (double)Children.Count / (double)(Children.Count + lMaxColumnsToRemove);
+
+            if (Children.Count == 0)
+            {
+                inAnimation = false;
+                lockArrange = false;
+            }
 
             if (Children.Count > 0)
             {            
@@ -401,6 +411,10 @@ namespace IxbeRia.Controls
         /// </summary>
         public void OnDropAll(object sender, DragEventArgs e)
         {
+            System.Windows.DragDrop.RemovePreviewDropHandler(Application.Current.MainWindow, new DragEventHandler(OnDropAll));
+            System.Windows.DragDrop.RemoveDragEnterHandler(Application.Current.MainWindow, new DragEventHandler(OnDragEnterAll));
+            System.Windows.DragDrop.RemoveDragOverHandler(Application.Current.MainWindow, new DragEventHandler(OnDragOverAll));
+
             if (tempToolArea != null)
             {
                 if (e.Source == tempToolArea)
@@ -494,6 +508,9 @@ namespace IxbeRia.Controls
             }
             if (p.X > 0 && p.Y > yMin && p.Y <= ActualHeight)
             {
+                System.Windows.DragDrop.RemovePreviewDropHandler(Application.Current.MainWindow, new DragEventHandler(OnDropAll));
+                System.Windows.DragDrop.RemoveDragEnterHandler(Application.Current.MainWindow, new DragEventHandler(OnDragEnterAll));
+                System.Windows.DragDrop.RemoveDragOverHandler(Application.Current.MainWindow, new DragEventHandler(OnDragOverAll));
                 System.Windows.DragDrop.AddPreviewDropHandler(Application.Current.MainWindow, new DragEventHandler(OnDropAll));
                 System.Windows.DragDrop.AddDragEnterHandler(Application.Current.MainWindow, new DragEventHandler(OnDragEnterAll));
                 System.Windows.DragDrop.AddDragOverHandler(Application.Current.MainWindow, new DragEventHandler(OnDragOverAll));
@@ -521,6 +538,10 @@ namespace IxbeRia.Controls
                 tempToolArea.Width = CalcColumnWidth();
                 tempToolArea.PanelIndex = this.Children.Count;
                 Children.Add(tempToolArea);
+
+                System.Windows.DragDrop.RemovePreviewDropHandler(Application.Current.MainWindow, new DragEventHandler(OnDropAll));
+                System.Windows.DragDrop.RemoveDragEnterHandler(Application.Current.MainWindow, new DragEventHandler(OnDragEnterAll));
+                System.Windows.DragDrop.RemoveDragOverHandler(Application.Current.MainWindow, new DragEventHandler(OnDragOverAll));
 
                 System.Windows.DragDrop.AddPreviewDropHandler(Application.Current.MainWindow, new DragEventHandler(OnDropAll));
                 System.Windows.DragDrop.AddDragEnterHandler(Application.Current.MainWindow, new DragEventHandler(OnDragEnterAll));
