@@ -148,10 +148,10 @@ namespace IxbeRia.Controls
                         firstVisibleToolGroup++;
                 }
             }
-            if (ztg != null)
+            if (ztg != null && za != null)
             {
                 // Moving is disabled only for the first visible group in an area with no
-                // FixedContent. Without a group ancestor, the item's state is left as it is.
+                // FixedContent. Without a group or area ancestor, the item's state is left as it is.
                 if (firstVisibleToolGroup == 0 && za.FixedContent == null)
                 {
                     (sender as MenuItem).IsEnabled = false; return;
