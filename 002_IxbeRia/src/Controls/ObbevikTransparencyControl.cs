@@ -176,7 +176,7 @@ namespace IxbeRia.Controls
 		/// Maps the percentages to canvas coordinates and rebuilds the polygon and both handles. On
 		/// a 200 by 100 canvas, borderX is 6 and the usable area is 188 by 88. Threshold 21 gives
 		/// thresholdX 45.48, Maximum 35.5 gives maximumY 62.76, and Ramp 50 gives rampMaximumX 94 +
-		/// 6 + 45.48 = 145.48.
+		/// 45.48 = 139.48.
 		/// </summary>
 		private void DrawPolygon()
 		{
@@ -189,7 +189,7 @@ namespace IxbeRia.Controls
 			// Canvas y grows downward, so 100 percent lands on the top margin and 0 percent lands
 			// on the bottom line at borderX + effectiveHeight.
 			maximumY = (1.0 - Maximum * 0.01) * effectiveHeight + borderX;
-			rampMaximumX = Ramp * effectiveWidth * 0.01 + borderX + thresholdX;
+			rampMaximumX = Ramp * effectiveWidth * 0.01 + thresholdX;
 
 
 			// Removing the previous shapes first keeps exactly one polygon and one pair of handles
@@ -240,8 +240,8 @@ namespace IxbeRia.Controls
 		}
 
 		/// <summary>
-		/// Chooses the handle nearest the press. With the handles at (45.48, 94) and (145.48,
-		/// 62.76), a press at (60, 90) is about 15 from the first and 90 from the second, so the
+		/// Chooses the handle nearest the press. With the handles at (45.48, 94) and (139.48,
+		/// 62.76), a press at (60, 90) is about 15 from the first and 84 from the second, so the
 		/// threshold is dragged. Equal distances also choose the threshold.
 		/// </summary>
 		private void ControlMouseLeftButtonDown(Object sender, MouseButtonEventArgs e)
@@ -264,7 +264,7 @@ namespace IxbeRia.Controls
 
 			thresholdX = Threshold * effectiveWidth * 0.01 + borderX;
 			maximumY = (1.0 - Maximum * 0.01) * effectiveHeight + borderX;
-			rampMaximumX = Ramp * effectiveWidth * 0.01 + borderX + thresholdX;
+			rampMaximumX = Ramp * effectiveWidth * 0.01 + thresholdX;
 
 			double offset01_x, offset01_y, offset02_x, offset02_y;
 			offset01_x = e.GetPosition(canvas).X - thresholdX;
