@@ -60,8 +60,8 @@ namespace IxbeRia.Controls
       {
         // Example: CenterWaveLength 550 and BandWidth 300 give 400 to 700. With MinPixel 0 and
         // MaxPixel 600 that is 2 pixels per unit, so LaserLine 488 sits at left 176. MinPixel
-        // enters only the scale, never as an offset.
-        Canvas.SetLeft(this, ((MaxPixel - MinPixel) / (MaxWaveLength - MinWaveLength)) * ((LaserLine) - MinWaveLength));
+        // is also the offset of the window's start.
+        Canvas.SetLeft(this, MinPixel + ((MaxPixel - MinPixel) / (MaxWaveLength - MinWaveLength)) * ((LaserLine) - MinWaveLength));
         this.Margin = new Thickness(0, -2, 0, -2);
         this.Visibility = Visibility.Visible;
       }

@@ -163,7 +163,7 @@ namespace IxbeRia.Controls
       {
 	        if ((maxWaveLength - minWaveLength) > 0)
 	        {
-	        	Canvas.SetLeft(this, ((MaxPixel - MinPixel) / (maxWaveLength - minWaveLength)) * (waveLengthStart - minWaveLength));
+	        	Canvas.SetLeft(this, MinPixel + ((MaxPixel - MinPixel) / (maxWaveLength - minWaveLength)) * (waveLengthStart - minWaveLength));
 			}
 		  // A negative left, for example a start before the window when BandWidth is zero, is
 		  // pinned to 0 and dims the box.
