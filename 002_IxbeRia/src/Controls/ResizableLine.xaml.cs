@@ -367,17 +367,22 @@ namespace IxbeRia.Controls
             double tempk = (y2 - y1) / (x2 - x1);
             double c = Math.Sqrt(ResizeGripSize * ResizeGripSize / (tempk * tempk + 1));
             double d = tempk * c;
+            if (x1 == x2)
+            {
+                c = 0;
+                d = y1 <= y2 ? ResizeGripSize : -ResizeGripSize;
+            }
             if (x1 <= x2) //求出直线的起点和终点坐标
             {
                 // With the left grip at or left of the right grip, each end is stepped toward the
                 // other grip.
                 Point p1 = new Point(x1 + c, y1 + d);
                 Point p2 = new Point(x2 - c, y2 - d);
-                // If the stepped ends have crossed in both x and y, both positions are set to one
+                // If the stepped ends have crossed, both positions are set to one
                 // point, giving a zero-length line.
-                if (p1.X > p2.X && p1.Y > p2.Y)
+                if ((p2.X - p1.X) * (x2 - x1) + (p2.Y - p1.Y) * (y2 - y1) <= 0)
                 {
-                    Position1 = new Point((x1 - x2) / 2, Math.Abs((y1 - y2) / 2));
+                    Position1 = new Point((x1 + x2) / 2, (y1 + y2) / 2);
                     Position2 = Position1;
                 }
                 else
@@ -392,9 +397,9 @@ namespace IxbeRia.Controls
                 // taken in the opposite direction.
                 Point p1 = new Point(x1 - c, y1 - d);
                 Point p2 = new Point(x2 + c, y2 + d);
-                if (p2.X > p1.X || p2.Y > p1.Y)
+                if ((p2.X - p1.X) * (x2 - x1) + (p2.Y - p1.Y) * (y2 - y1) <= 0)
                 {
-                    Position1 = new Point((x2 - x1) / 2, Math.Abs((y1 - y2) / 2));
+                    Position1 = new Point((x1 + x2) / 2, (y1 + y2) / 2);
                     Position2 = Position1;
 
                 }
@@ -403,8 +408,6 @@ namespace IxbeRia.Controls
                     Position1 = p1;
                     Position2 = p2;
                 }
-                Position1 = p1;
-                Position2 = p2;
             }
         }
 
