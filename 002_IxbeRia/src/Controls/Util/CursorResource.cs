@@ -78,8 +78,10 @@ namespace IxbeRia.Controls.Util
                 // Example: the key 'Paint' becomes the pack URI
                 // ZenLightEdition;component/Paint.cur.
                 System.Uri myUri = new Uri("ZenLightEdition;component/" + key + ".cur", UriKind.RelativeOrAbsolute);
-                Stream myStream = Application.GetResourceStream(myUri).Stream;
-                return new Cursor(myStream);
+                using (Stream myStream = Application.GetResourceStream(myUri).Stream)
+                {
+                    return new Cursor(myStream);
+                }
             }
             catch
             {
