@@ -48,9 +48,9 @@ namespace IxbeRia.Controls.Util
 
         public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)
         {
-            // Formats with ToString, which uses the current thread culture rather than en-US or
+            // Formats with en-US rules, matching Convert, rather than the current thread culture or
             // the culture argument.
-            return value.ToString();
+            return System.Convert.ToString(value, new CultureInfo("en-US"));
         }
 
         #endregion
