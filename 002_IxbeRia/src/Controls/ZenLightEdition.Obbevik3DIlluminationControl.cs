@@ -176,9 +176,9 @@ namespace IxbeRia.Controls
                 m_YPoint = (m_InnerCircle.Height / 2) - (m_Thumb.Height / 2);
             }
 
-            // The center is taken from the start position, so all later angles are measured
-            // relative to where the thumb sits on load.
-            m_CenterPoint = new Point(m_XPoint + OFFSET, m_YPoint + OFFSET);
+            // The center is taken from the default start position, so all later angles are measured
+            // relative to the middle of the inner circle.
+            m_CenterPoint = new Point((m_InnerCircle.Width / 2) - (m_Thumb.Width / 2) + OFFSET, (m_InnerCircle.Height / 2) - (m_Thumb.Height / 2) + OFFSET);
 
             Canvas.SetTop(m_Thumb, m_YPoint);
             Canvas.SetLeft(m_Thumb, m_XPoint);
@@ -260,6 +260,9 @@ namespace IxbeRia.Controls
         private double ReportElongationAngle(Point m, Point p)
         {
             double theta = 0;
+
+            if (m.X == p.X && m.Y == p.Y)
+                return Elongation;
 
             // Acos of the x offset over the distance gives 0 to 180 degrees; e.g. center (100,100)
             // and point (100,50) give 90, and since screen Y grows downward, a point below the
