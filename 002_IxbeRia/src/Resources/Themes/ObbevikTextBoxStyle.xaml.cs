@@ -31,6 +31,12 @@ namespace IxbeRia.Resources.Themes
             if (tb == null)
                 return;
 
+            tb.MouseDoubleClick -= new System.Windows.Input.MouseButtonEventHandler(textBox_MouseDoubleClick);
+            tb.LostKeyboardFocus -= new KeyboardFocusChangedEventHandler(textBox_LostKeyboardFocus);
+            tb.LostFocus -= new System.Windows.RoutedEventHandler(textBox_LostFocus);
+            tb.TextChanged -= new TextChangedEventHandler(textBox_TextChanged);
+            tb.KeyDown -= new KeyEventHandler(textBox_KeyDown);
+
             tb.MouseDoubleClick += new System.Windows.Input.MouseButtonEventHandler(textBox_MouseDoubleClick);
             tb.LostKeyboardFocus += new KeyboardFocusChangedEventHandler(textBox_LostKeyboardFocus);
             tb.LostFocus += new System.Windows.RoutedEventHandler(textBox_LostFocus);
