@@ -112,10 +112,11 @@ namespace IxbeRia.Util
 
         public void ApplicationWindow(Window window)
         {
-            if (remAppActivation != null)
+            if (remAppActivation == null)
             {
-                remAppActivation.ApplicationWindow = window;
+                remAppActivation = new AppActivation();
             }
+            remAppActivation.ApplicationWindow = window;
         }
 
         /// <summary>
