@@ -297,7 +297,7 @@ namespace IxbeRia.AIM
       if (control == null)
         return;
 
-      int childCnt = VisualTreeHelper.GetChildrenCount(control);
+      int childCnt = (control is Visual || control is System.Windows.Media.Media3D.Visual3D) ? VisualTreeHelper.GetChildrenCount(control) : 0;
       if (childCnt < 1)
       {
         foreach (object child in LogicalTreeHelper.GetChildren(control))

@@ -252,7 +252,7 @@ namespace IxbeRia.Utilities
             if (reference == null)
                 return null;
 
-            int count = GetChildrenCount(reference);
+            int count = (reference is Visual || reference is Visual3D) ? GetChildrenCount(reference) : 0;
 
             // With no visual children, for example before a template is applied, the logical
             // children are searched instead. Items that are not DependencyObjects, such as plain
@@ -266,6 +266,11 @@ namespace IxbeRia.Utilities
                     DependencyObject child = obj as DependencyObject;
 
                     if (child == null) continue;
+
+                    FrameworkElement fe = obj as FrameworkElement;
+
+                    if (fe != null && fe.Name.Length > 0 && fe.Name == name)
+                        return child;
 
                     DependencyObject result = FindVisualChild(child, name);
 
@@ -314,7 +319,7 @@ namespace IxbeRia.Utilities
             if (reference == null)
                 return null;
 
-            int count = GetChildrenCount(reference);
+            int count = (reference is Visual || reference is Visual3D) ? GetChildrenCount(reference) : 0;
 
             if (count < 1)
             {
