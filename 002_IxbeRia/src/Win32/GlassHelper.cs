@@ -141,6 +141,9 @@ namespace IxbeRia.Win32
             if (hWnd == IntPtr.Zero)
                 throw new InvalidOperationException("The Window must be shown before extending glass.");
 
+            if (!IsCompositionEnabled())
+                return false;
+
             // Set the background to transparent
             window.Background = Brushes.Transparent;
 
