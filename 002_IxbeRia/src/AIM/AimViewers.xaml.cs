@@ -221,7 +221,18 @@ namespace IxbeRia.AIM
         }
       }
 
-      DisposeChildren(this.tabItemList[tabItemindex]);
+      TabItem removedTabItem = this.tabItemList[tabItemindex];
+      if (removedTabItem != null)
+      {
+        DependencyObject removedContent = removedTabItem.Content as DependencyObject;
+        removedTabItem.Content = null;
+        DisposeChildren(removedContent);
+        if (removedContent is IDisposable)
+        {
+          (removedContent as IDisposable).Dispose();
+        }
+      }
+      DisposeChildren(removedTabItem);
       this.tabItemList[tabItemindex] = null;
     }
 
@@ -286,7 +297,7 @@ namespace IxbeRia.AIM
       if (control == null)
         return;
 
-      int childCnt = VisualTreeHelper.GetChildrenCount(control);
+      int childCnt = (control is Visual || control is System.Windows.Media.Media3D.Visual3D) ? VisualTreeHelper.GetChildrenCount(control) : 0;
       if (childCnt < 1)
       {
         foreach (object child in LogicalTreeHelper.GetChildren(control))
