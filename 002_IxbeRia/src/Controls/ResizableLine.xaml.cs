@@ -212,10 +212,10 @@ namespace IxbeRia.Controls
             if (PosObject != null)
             {
                 // The centre is the midpoint, e.g. (50, 0) for ends (0, 0) and (100, 0). The width
-                // is the length in pixels (100), and the angle comes from
-                // CalObbevikControlsurrentAngle (360 for that level line).
+                // is the length in pixels (100), and the angle comes from CalcCurrentAngle (360 for
+                // that level line).
                 PosObject.SetScanFieldPosition(new Point((Position2.X - Position1.X) / 2.0f + Position1.X, (Position2.Y - Position1.Y) / 2.0f + Position1.Y));
-                CalObbevikControlsurrentAngle();
+                CalcCurrentAngle();
                 double l_pixelLength = Math.Sqrt((Position2.X - Position1.X) * (Position2.X - Position1.X)
                     + (Position2.Y - Position1.Y) * (Position2.Y - Position1.Y));
                 PosObject.SetScanFieldWidth(l_pixelLength);
@@ -276,7 +276,7 @@ namespace IxbeRia.Controls
             Line2.StrokeThickness = StrokeThickness;
 
             // Also refreshes LineLength, which UpdateGripButtons reads next.
-            CalObbevikControlsurrentAngle();
+            CalcCurrentAngle();
 
             if (!fromResize)
             {
@@ -345,7 +345,7 @@ namespace IxbeRia.Controls
         /// </summary>
         private void OnControlLoaded(object sender, EventArgs e)
         {
-            CalObbevikControlsurrentAngle();
+            CalcCurrentAngle();
             UpdateGripButtons();
         }
 
@@ -420,7 +420,7 @@ namespace IxbeRia.Controls
         /// a step of (3, 4) gives asin(0.8) = 53.13; (-3, -4) gives 180 - (-53.13) = 233.13; (3,
         /// -4) gives 360 - 53.13 = 306.87.
         /// </summary>
-        private void CalObbevikControlsurrentAngle()
+        private void CalcCurrentAngle()
         {
             double deltaX = Position2.X - Position1.X;
             double deltaY = Position2.Y - Position1.Y;
@@ -521,7 +521,7 @@ namespace IxbeRia.Controls
                 this.Position1 = p1;
                 this.Position2 = p2;
 
-                CalObbevikControlsurrentAngle();
+                CalcCurrentAngle();
                 UpdateGripButtons();
 
                 if (PosObject != null)
