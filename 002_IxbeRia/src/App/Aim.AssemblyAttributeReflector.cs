@@ -134,7 +134,7 @@ namespace IxbeRia.App
     }
 
     /// <summary>
-    /// Information trait_obbevik_class to store
+    /// Information about an attributed type to store
     /// </summary>
     [Serializable]
     public class TypeInformation
