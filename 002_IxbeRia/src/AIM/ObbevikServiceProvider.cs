@@ -98,7 +98,7 @@ namespace IxbeRia.AIM {
         ///<summary>
         ///Gets the Visibility of the service
         ///</summary>
-        /// <exception cref="System.Runtime.InteropServices.COMException">COM exception is catched and {@link ObbevikServiceProvider#status} is object accordingly</exception>
+        /// <exception cref="System.Runtime.InteropServices.COMException">COM exception is catched and {@link ObbevikServiceProvider#status} is set accordingly</exception>
         public bool IsVisible(int serviceId, int instance, out ServiceStatus status) {
             // The server call returns no success flag, so any return without a COMException counts
             // as Valid. A hidden service and an unserviced call both return false, so only the
@@ -119,7 +119,7 @@ namespace IxbeRia.AIM {
         ///<summary>
         ///Gets the Enabled state of the service
         ///</summary>
-        /// <exception cref="System.Runtime.InteropServices.COMException">COM exception is catched and {@link ObbevikServiceProvider#status} is object accordingly</exception>
+        /// <exception cref="System.Runtime.InteropServices.COMException">COM exception is catched and {@link ObbevikServiceProvider#status} is set accordingly</exception>
         public bool IsEnabled(int serviceId, int instance, out ServiceStatus status) {
             // Follows the same flagless pattern as IsVisible: false is returned both for a
             // disabled service and for a call that never reached the server.
@@ -139,7 +139,7 @@ namespace IxbeRia.AIM {
         ///<summary>
         ///Gets checked status of the service.
         ///</summary>
-        /// <exception cref="System.Runtime.InteropServices.COMException">COM exception is catched and {@link ObbevikServiceProvider#status} is object accordingly</exception>
+        /// <exception cref="System.Runtime.InteropServices.COMException">COM exception is catched and {@link ObbevikServiceProvider#status} is set accordingly</exception>
         public bool IsSelected(int serviceId, int instance, out ServiceStatus status) {
             bool b = false;
             status = ServiceStatus.NotServiced;
@@ -179,7 +179,7 @@ namespace IxbeRia.AIM {
         ///<summary>
         ///Gets the maximum value of the service
         ///</summary>
-        /// <exception cref="System.Runtime.InteropServices.COMException">COM exception is catched and {@link ObbevikServiceProvider#status} is object accordingly</exception>
+        /// <exception cref="System.Runtime.InteropServices.COMException">COM exception is catched and {@link ObbevikServiceProvider#status} is set accordingly</exception>
         public double GetMaximum(int serviceId, int instance, out ServiceStatus status) {
             double doubleValue = 0;
             status = ServiceStatus.NotServiced;
@@ -199,7 +199,7 @@ namespace IxbeRia.AIM {
         ///<summary>
         ///Gets the double value of the service
         ///</summary>
-        /// <exception cref="System.Runtime.InteropServices.COMException">COM exception is catched and {@link ObbevikServiceProvider#status} is object accordingly</exception>
+        /// <exception cref="System.Runtime.InteropServices.COMException">COM exception is catched and {@link ObbevikServiceProvider#status} is set accordingly</exception>
         public double GetDoubleValue(int serviceId, int instance, out ServiceStatus status) {
             double doubleValue = 0;
             status = ServiceStatus.NotServiced;
@@ -225,7 +225,7 @@ namespace IxbeRia.AIM {
         ///<summary>
         ///Gets the int value of the service
         ///</summary>
-        /// <exception cref="System.Runtime.InteropServices.COMException">COM exception is catched and {@link ObbevikServiceProvider#status} is object accordingly</exception>
+        /// <exception cref="System.Runtime.InteropServices.COMException">COM exception is catched and {@link ObbevikServiceProvider#status} is set accordingly</exception>
         public int GetIntValue(int serviceId, int instance, out ServiceStatus status) {
             int iValue = 0;
             status = ServiceStatus.NotServiced;
@@ -369,7 +369,7 @@ namespace IxbeRia.AIM {
         ///<summary>
         ///Sets the string value of the service
         ///</summary>
-        /// <exception cref="System.Runtime.InteropServices.COMException">COM exception is catched and {@link ObbevikServiceProvider#status} is object accordingly</exception>
+        /// <exception cref="System.Runtime.InteropServices.COMException">COM exception is catched and {@link ObbevikServiceProvider#status} is set accordingly</exception>
         public void SetStringValue(int serviceId, int instance, string newval, out ServiceStatus status) {
             status = ServiceStatus.NotServiced;
             bool b;
