@@ -528,13 +528,14 @@ namespace IxbeRia.AIM
             // before the same name can be registered again. The proxy itself stays in
             // proxiesByName.
             proxy.serviceIndex = -1;
-            instance.providerList[service_index] = null;
 
             // Free access list entry.
             this.providerAccessListFree.Push(cookie);
             // The access entry just pushed keeps its old contents until RegisterProvider reuses
-            // and overwrites it. Subscribers are told that the list changed.
+            // and overwrites it. Subscribers are told that the list changed while the slot still
+            // holds the proxy, through which InternalFireChanged finds the service name.
             this.InternalFireChanged(service_index, instance_index, true);
+            instance.providerList[service_index] = null;
         }
 
         /// <summary>
@@ -806,7 +807,7 @@ namespace IxbeRia.AIM
             if (null != instanceType && this.windowCreatorByName.ContainsKey(instanceType))
             {
                 // An instance keeps at most one window per type and id. If one already exists, no
-                // window is made and entry stays 0.
+                // window is made and entry becomes that window's access entry.
                 existingWindowIndex = -1;
 
                 //Check existing window
@@ -867,9 +868,17 @@ namespace IxbeRia.AIM
                     //Create window instance
                     instance.windowList[existingWindowIndex].Instance = this.windowCreatorByName[instanceType].CreateInstance(this.instanceList[j]);
                 }
+                else
+                {
+                    entry = instance.windowList[existingWindowIndex].cookie;
+                }
             }
-            // Returns the window cookie as entry + 1. When no window was created, entry keeps its
-            // starting value of 0, so the result is 1.
+            else
+            {
+                // No creator is registered for the type, so there is no window and no cookie.
+                return -1;
+            }
+            // Returns the window cookie as entry + 1.
             return entry + 1;
         }
 
