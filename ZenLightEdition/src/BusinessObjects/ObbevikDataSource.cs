@@ -116,8 +116,8 @@ namespace IxbeRia.BusinessObjects
             }
             set 
             { 
-                // Only Hidden clears the flag; Visible and Collapsed both set it.
-                this.isVisible = !(value == System.Windows.Visibility.Hidden);
+                // Only Visible sets the flag; Hidden and Collapsed both clear it.
+                this.isVisible = (value == System.Windows.Visibility.Visible);
                 FireChanged("IsVisible");
                 FireChanged("Visibility");
             }
