@@ -245,10 +245,12 @@ namespace IxbeRia.Controls
                 for (int i = 0; i < this.TickValues.Count; ++i)
                 {
                     // When no pair of neighbours brackets Value, the loop reaches the last index
-                    // and currentTick is set to it; an empty list leaves currentTick unchanged.
+                    // and currentTick is set to it, or to -1 when Value lies below the first
+                    // tick, so that Up moves to the first tick; an empty list leaves currentTick
+                    // unchanged.
                     if (i == (this.TickValues.Count - 1))
                     {
-                        this.currentTick = i;
+                        this.currentTick = (this.Value < this.TickValues[0]) ? -1 : i;
                     }
                     else
                     {
@@ -256,9 +258,11 @@ namespace IxbeRia.Controls
                         {                            
                             if ((this.Value - this.TickValues[i]) < (this.TickValues[i+1] - this.Value))
                             {
+                                // SetValue, unlike the Value setter, raises no change for the
+                                // tick Value already holds, so the snap does not recurse.
                                 if(IsSnapToTickEnabled)
                                 {
-                                    this.Value = this.TickValues[i];
+                                    SetValue(ValueProperty, this.TickValues[i]);
                                 }
                                 
                                 this.currentTick = i;
@@ -267,7 +271,7 @@ namespace IxbeRia.Controls
                             {
                                 if (IsSnapToTickEnabled)
                                 {
-                                    this.Value = this.TickValues[i + 1];
+                                    SetValue(ValueProperty, this.TickValues[i + 1]);
                                 }
 
                                 this.currentTick = i + 1;                                                                
@@ -473,20 +477,15 @@ namespace IxbeRia.Controls
        
 
         /// <summary>
-        /// Commits typed text when the box loses focus, then reconciles Value with what it held
-        /// before.
+        /// Commits typed text when the box loses focus, then reconciles Value with its binding
+        /// source or its local value.
         /// </summary>
         private void OnTextBoxLostFocus(object sender, EventArgs e)
         {
 
-            // Captured before parsing: a BindingExpression when Value is bound, a double when it
-            // holds a local value, or DependencyProperty.UnsetValue otherwise.
-            object value = ReadLocalValue(ValueProperty);
-
-
             double valTmp;
 
-            if (double.TryParse((sender as TextBox).Text, NumberStyles.Float, new CultureInfo("en-US"), out valTmp))
+            if (double.TryParse((sender as TextBox).Text, NumberStyles.Float | NumberStyles.AllowThousands, new CultureInfo("en-US"), out valTmp))
             {
                 double val = valTmp;
 
@@ -509,6 +508,10 @@ namespace IxbeRia.Controls
                 UpdateStyle("Value");
             }
 
+            // Read after parsing: a BindingExpression when Value is bound, a double when it
+            // holds a local value, or DependencyProperty.UnsetValue otherwise.
+            object value = ReadLocalValue(ValueProperty);
+
             // For a bound Value, re-reads the source so the control shows what the source holds
             // after the assignment.
             if (value is BindingExpression)
@@ -516,9 +519,8 @@ namespace IxbeRia.Controls
                 (value as BindingExpression).UpdateTarget();
             }
 
-            // With a plain local value, Value is set back to what it held when focus left, so the
-            // parsed text does not stay; pressing Return, handled by ParseText, is what commits
-            // it.
+            // With a plain local value, Value is set again to the number it now holds, which
+            // keeps the typed and committed value and shows it formatted.
             if (value is Double)
             {
                 this.Value = (Double)value;
@@ -573,14 +575,14 @@ namespace IxbeRia.Controls
 
         /// <summary>
         /// Uses the same parsing and clamping as on focus loss, without the binding reconciliation.
-        /// NumberStyles.Float accepts signs, a dot and exponents but no group separators, so 1,5
-        /// fails and the text is reset to the formatted Value.
+        /// NumberStyles.Float with AllowThousands accepts signs, a dot, exponents and the comma
+        /// group separators that the default N0 format writes, so 1,234 reads as 1234.
         /// </summary>
         private void ParseText()
         {
             double valTmp;
 
-            if (double.TryParse(textBox.Text, NumberStyles.Float, new CultureInfo("en-US"), out valTmp))
+            if (double.TryParse(textBox.Text, NumberStyles.Float | NumberStyles.AllowThousands, new CultureInfo("en-US"), out valTmp))
             {
                 double val = valTmp;
 
