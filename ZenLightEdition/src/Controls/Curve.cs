@@ -562,6 +562,10 @@ namespace IxbeRia.Controls
                             fy[ii - i] = NormPoints[ii].Y;
                         }
                     }
+                    // A piece whose last X lies left of its first has no pixel columns to
+                    // sample, and the spline needs rising X, so it is not drawn.
+                    if (NormPoints[ii - 1].X < NormPoints[i].X)
+                        continue;
                     Spline spline = new Spline();
                     double[,] y2=null;
                     // The Spline object receives the piece's pixel coordinates and its point count
